@@ -971,6 +971,25 @@ namespace NorraDex
         }
 
         /// <summary>
+        /// Interface height at time t of a descending interface: HoldTimeInSeconds (1)(a) or
+        /// (1)(b) solved for the interface height.
+        /// </summary>
+        public override double HeightAtTime(double t)
+        {
+            double HeightOfProtectedSpaceInMeters = this.MaxProtectedHeightInMeters;
+            double SimplifyingConstantInMetersPerSecondSquared = this.SimplifyingConstantK3InMetersPerSecond2;
+            double SimplifyingConstantInPaMeter3Kg = this.SimplifyingConstantK4InPaMeter3Kg;
+            double N = this.LeakageCharacteristicN;
+            bool IsAgentHeavierThanAir = 1.205 < this.AgentDensityAt20cAnd1013BarInKgM3;
+            // (2)(a) or (2)(b)
+            double t2 = (1 - N) * this.CorrelationConstantK2InKgnM3 * (IsAgentHeavierThanAir ? this.LeakFraction : 1 - this.LeakFraction) * SimplifyingConstantInMetersPerSecondSquared;
+            double t1 = t * t2 * HeightOfProtectedSpaceInMeters / this.ProtectedZoneVolumeInM3;
+            double HeightTerm = (Math.Pow(Math.Pow(SimplifyingConstantInMetersPerSecondSquared * HeightOfProtectedSpaceInMeters + SimplifyingConstantInPaMeter3Kg, 1 - N) - t1, 1 / (1 - N)) - SimplifyingConstantInPaMeter3Kg) / SimplifyingConstantInMetersPerSecondSquared;
+            // (1)(a) holds the interface height in the K3 term, (1)(b) the height above it.
+            return IsAgentHeavierThanAir ? HeightTerm : HeightOfProtectedSpaceInMeters - HeightTerm;
+        }
+
+        /// <summary>
         /// All five test points are always enabled under this protocol.
         /// </summary>
         public override bool Pafc1Enable
@@ -996,6 +1015,29 @@ namespace NorraDex
         public override bool Pafc5Enable
         {
             get { return true; }
+        }
+
+        /// <summary>
+        /// The column pressure of the agent-air mixture at the start of the hold time.
+        /// </summary>
+        public override double ColumnPressureOfCleanAgentInPa
+        {
+            get { return this.AgentAirMixtureInitialColumnPressureInPa; }
+        }
+
+        public override double MaxAcceptableLeakageAreaInM3
+        {
+            get { return 0; }
+        }
+
+        public override string ShortName
+        {
+            get { return "ISO 14520 / EN 15004"; }
+        }
+
+        public override string NameOnPlacard
+        {
+            get { return "ISO 14520-1:2006 / EN 15004-1:2008, Annex E, Enclosure Integrity Procedure"; }
         }
 
         public override string PlacardEnd

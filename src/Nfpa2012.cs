@@ -491,6 +491,20 @@ namespace NorraDex
             return answer;
         }
 
+        public override double HeightAtTime(double t)
+        {
+            double volume = ProtectedZoneVolumeInM3;
+            double h = MaxProtectedHeightInMeters;
+            double f = LeakFraction;
+            double k2 = IntermediateVariablek2InKgM3;
+            double k3 = SimplifyingConstantk3InMetersPerSecond2;
+            double k4 = SimplifyingConstantk4InPaMeters3kg;
+            double n = LeakageExponentN;
+            // HoldTimeAtHeight solved for the plane height: the interface starts at h at t = 0.
+            double remaining = Math.Pow((k3 * h + k4), (1.0 - n)) - t * h / volume * ((1 - n) * k2 * f * k3);
+            return (Math.Pow(remaining, 1.0 / (1.0 - n)) - k4) / k3;
+        }
+
         public override double AgentAirMixtureDensityInKgM3
         {
             get

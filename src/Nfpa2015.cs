@@ -491,6 +491,21 @@ namespace NorraDex
             return T_h;
         }
 
+        public override double HeightAtTime(double t)
+        {
+            double protectedZoneVolume = this.ProtectedZoneVolumeInM3;
+            double maximumProtectedHeight = this.MaxProtectedHeightInMeters;
+            double twoThirdsLeakageArea = this.LeakFraction;
+            double variableK2 = this.IntermediateVariablek2InKgM3;
+            double constantK3 = this.SimplifyingConstantk3InMetersPerSecond2;
+            double constantK4 = this.SimplifyingConstantk4InPaMeters3kg;
+            double leakageExponent = this.LeakageExponentN;
+            // HoldTimeAtHeight solved for H: the interface starts at the max height at t = 0.
+            double part4 = ((1 - leakageExponent) * variableK2 * twoThirdsLeakageArea * constantK3);
+            double remaining = Math.Pow(maximumProtectedHeight * constantK3 + constantK4, 1 - leakageExponent) - t / (protectedZoneVolume / maximumProtectedHeight) * part4;
+            return (Math.Pow(remaining, 1.0 / (1 - leakageExponent)) - constantK4) / constantK3;
+        }
+
         public override double AgentAirMixtureDensityInKgM3
         {
             get

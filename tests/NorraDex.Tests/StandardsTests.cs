@@ -1,0 +1,69 @@
+using System;
+using System.Linq;
+using Xunit;
+
+namespace NorraDex.Tests
+{
+    public class StandardsTests
+    {
+        public StandardsTests()
+        {
+            TestSetup.Start();
+        }
+
+        /// <summary>
+        /// A test on the standard of that ID, filled in the way the form fills it: 100 m³, 3 m
+        /// high, 1 m protected, at 20 °C, with the agent of that name at its default concentration
+        /// and fan readings at 10 and 50 Pa (1.5 times the flow when pressurizing).
+        /// </summary>
+        public static DoorFanTest FilledTest(string testStandardId, string agentName)
+        {
+            var file = new FstFile();
+            file.TestStandardID = testStandardId;
+            DoorFanTest test = file.FanTest;
+            FireSupressionAgent agent = ProgramData.FireSupressionAgents.Single(a => a.Name == agentName);
+            test.FireSupressionAgent = agent;
+            test.AgentDesignConcentrationPercent = agent.DefaultDesignConcentration;
+            test.ProtectedZoneVolumeInM3 = 100;
+            test.MaxProtectedHeightInMeters = 3;
+            test.MinimumProtectedHeightInMeters = 1;
+            test.TemperatureInsideZoneInCelcius = 20;
+            test.TemperatureOutsideZoneInCelcius = 20;
+            double[] pressures = { 10, 50, 10, 50, 50 };
+            for (int i = 0; i < 5; i++)
+            {
+                double flow = 0.05 * Math.Pow(pressures[i], 0.6);
+                typeof(DoorFanTest).GetProperty("PressurizationPressure" + (i + 1)).SetValue(test, pressures[i]);
+                typeof(DoorFanTest).GetProperty("DepressurizationPressure" + (i + 1)).SetValue(test, pressures[i]);
+                typeof(DoorFanTest).GetProperty("PressurizationFlow" + (i + 1)).SetValue(test, 1.5 * flow);
+                typeof(DoorFanTest).GetProperty("DepressurizationFlow" + (i + 1)).SetValue(test, flow);
+            }
+            return test;
+        }
+
+        [Theory]
+        [InlineData("2")]
+        [InlineData("3")]
+        public void HeightAtTimeInvertsHoldTimeAtHeightForTheNfpaEditions(string testStandardId)
+        {
+            DoorFanTest test = FilledTest(testStandardId, "HFC-227ea");
+
+            Assert.Equal(3, test.HeightAtTime(0), 9);
+            double holdTime = test.HoldTimeAtHeight(1.7);
+            Assert.True(holdTime > 0);
+            Assert.Equal(1.7, test.HeightAtTime(holdTime), 9);
+            Assert.Equal(test.HoldTimeInSeconds, test.HoldTimeAtHeight(1), 9);
+        }
+
+        [Theory]
+        [InlineData("FK-5-1-12")]
+        [InlineData("IG-100")]
+        public void HeightAtTimeInvertsTheDescendingInterfaceHoldTimeOfNen15004(string agentName)
+        {
+            var test = (NEN15004)FilledTest("4", agentName);
+            test.IsDescendingInterface = true;
+
+            Assert.Equal(test.EquivalentSharpInterfaceHeightInMeters, test.HeightAtTime(test.HoldTimeInSeconds), 9);
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+// The program keeps its data, preferences and licence in static state, and Windows Forms runs on
+// one X display: the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace NorraDex.Tests
+{
+    /// <summary>
+    /// Starts the program's parts the way Program.Main does, without Application.Run.
+    /// </summary>
+    public static class TestSetup
+    {
+        public static void Start()
+        {
+            Program.CurrentDirectory = System.IO.Path.GetDirectoryName(typeof(Program).Assembly.Location);
+            ProgramData.LoadDatabase();
+            Program.RefreshLicense();
+            ProgramData.ProgramPreferences = null;
+        }
+
+        /// <summary>
+        /// The form's control of that name, found by its Name at any depth.
+        /// </summary>
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>
+        /// A private field of the form, such as a menu item.
+        /// </summary>
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+    }
+}
