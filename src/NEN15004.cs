@@ -19,7 +19,6 @@ namespace NorraDex
         /// leakage area reads it, to choose which branch applies.
         /// </summary>
         bool _Is20cAnd1013bar = false;
-        double _AgentDensityAt20cAnd1013BarInKgM3;
         double _BiasPressureDuringDischargeConditionsUpperPointInPa = 0d;
         double _BiasPressureDuringDischargeConditionsLowerPointInPa = 0d;
         double xxxxxxxxxxxxChangeMexxxxxxxxxxxxxxx;
@@ -36,12 +35,25 @@ namespace NorraDex
 
         public double AgentDensityAt20cAnd1013BarInKgM3
         {
-            get { return _AgentDensityAt20cAnd1013BarInKgM3; }
+            get
+            {
+                // The agent's density at 20 °C, as the base class takes Density21 for the vapour
+                // density at 21 °C.
+                if (FireSupressionAgent == null)
+                    return 0;
+                else
+                    return FireSupressionAgent.Density20;
+            }
         }
         public double BiasPressureDuringDischargeConditionsUpperPointInPa
         {
             get { return _BiasPressureDuringDischargeConditionsUpperPointInPa; }
             set { _BiasPressureDuringDischargeConditionsUpperPointInPa = value; }
+        }
+        public double BiasPressureDuringDischargeConditionsLowerPointInPa
+        {
+            get { return _BiasPressureDuringDischargeConditionsLowerPointInPa; }
+            set { _BiasPressureDuringDischargeConditionsLowerPointInPa = value; }
         }
 
 
@@ -366,7 +378,7 @@ namespace NorraDex
             get
             {
                 double AirStandardDensityInKgM3 = 1.205;
-                double AgentDensityInKgM3 = this._AgentDensityAt20cAnd1013BarInKgM3;
+                double AgentDensityInKgM3 = this.AgentDensityAt20cAnd1013BarInKgM3;
                 double EquivalentSharpInterfaceHeightInMeters;
                 double MaxProtectedHeightInMeters = this.MaxProtectedHeightInMeters;
                 double AgentAirMixtureDensityInitialConcentration = this.AgentAirMixtureDensityInitialConcentration;
@@ -434,7 +446,7 @@ namespace NorraDex
                 double AgentAirMixtureDensityInitialConcentration = this.AgentAirMixtureDensityInitialConcentration;
 
                 double AirStandardDensityInKgM3 = 1.205;
-                double AgentDensityAt20cAnd1013BarInKgM3 = this._AgentDensityAt20cAnd1013BarInKgM3;
+                double AgentDensityAt20cAnd1013BarInKgM3 = this.AgentDensityAt20cAnd1013BarInKgM3;
 
                 // 9.2.5.2.2, 4.2.2.2.1
                 if (this.IsContinuousMix)
@@ -622,7 +634,7 @@ namespace NorraDex
                 double GravitationalConstantInMeterssSquared = 9.81;
                 double AgentAirMixtureDensityInitialConcentration = this.AgentAirMixtureDensityInitialConcentration;
                 double AirStandardDensityInKgM3 = 1.205;
-                double AgentDensityInKgM3 = this._AgentDensityAt20cAnd1013BarInKgM3;
+                double AgentDensityInKgM3 = this.AgentDensityAt20cAnd1013BarInKgM3;
                 double N = this.LeakageCharacteristicN;
                 double LeakFraction = this.LeakFraction;
 
@@ -648,7 +660,7 @@ namespace NorraDex
             get
             {
                 double AirStandardDensityInKgM3 = 1.205;
-                double AgentDensityInKgM3 = this._AgentDensityAt20cAnd1013BarInKgM3;
+                double AgentDensityInKgM3 = this.AgentDensityAt20cAnd1013BarInKgM3;
                 double AgentAirMixtureDensityInitialConcentration = this.AgentAirMixtureDensityInitialConcentration;
                 double BiasPressureDuringDischargeConditionsInPa = this.BiasPressureDuringDischargeConditionsInPa;
                 double N = this.LeakageCharacteristicN;
@@ -690,7 +702,7 @@ namespace NorraDex
 
                 double GravitationalConstantInMeterssSquared = 9.81;
                 double BiasPressureInPa = this.BiasPressureDuringDischargeConditionsInPa;
-                double AgentDensityInKgM3 = this._AgentDensityAt20cAnd1013BarInKgM3;
+                double AgentDensityInKgM3 = this.AgentDensityAt20cAnd1013BarInKgM3;
                 double AirStandardDensityInKgM3 = 1.205;
 
                 double AgentVaporDensityAt21C = AgentVaporDensityAt21CelciusInKgM3;
@@ -799,11 +811,11 @@ namespace NorraDex
                 {
 
                     double LeakageCharacteristicK1 = this.LeakageCharacteristicK1InMeters3;
-                    double BiasPressure = this.xxxxxxxxxxxxChangeMexxxxxxxxxxxxxxx;
+                    double ReferencePressureInPa = this.ReferencePressureForEquivalentLeakageAreaInPa;
                     double LeakageCharacteristicN = this.LeakageCharacteristicN;
 
                     // 0.7762 is sqrt(1.205 / 2), the air-density factor that also appears in K2.
-                    EffectiveLeakageAreaInMeters2 = 0.7762 * LeakageCharacteristicK1 * Math.Pow(BiasPressure , LeakageCharacteristicN - .5);
+                    EffectiveLeakageAreaInMeters2 = 0.7762 * LeakageCharacteristicK1 * Math.Pow(ReferencePressureInPa , LeakageCharacteristicN - .5);
                 }
                 else
                 {

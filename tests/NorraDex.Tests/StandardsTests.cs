@@ -65,5 +65,39 @@ namespace NorraDex.Tests
 
             Assert.Equal(test.EquivalentSharpInterfaceHeightInMeters, test.HeightAtTime(test.HoldTimeInSeconds), 9);
         }
+
+        [Fact]
+        public void Nen15004TakesTheHeavierThanAirBranchesFromTheAgentsDensityAt20C()
+        {
+            var heavy = (NEN15004)FilledTest("4", "HFC-227ea");
+            var light = (NEN15004)FilledTest("4", "IG-100");
+            foreach (NEN15004 test in new[] { heavy, light })
+            {
+                test.BiasPressureDuringDischargeConditionsUpperPointInPa = 2;
+                test.BiasPressureDuringDischargeConditionsLowerPointInPa = 5;
+                test.IsContinuousMix = true;
+            }
+
+            Assert.Equal(7.305, heavy.AgentDensityAt20cAnd1013BarInKgM3);
+            Assert.Equal(3, heavy.BiasPressureDuringDischargeConditionsInPa, 9);
+            Assert.Equal(-3, light.BiasPressureDuringDischargeConditionsInPa, 9);
+            double heavyHoldTime = heavy.HoldTimeInSeconds;
+            Assert.True(heavyHoldTime > 0);
+            // The same agent taken as lighter than air gives another hold time.
+            heavy.FireSupressionAgent = new FireSupressionAgent { Name = "HFC-227ea", Density20 = 1.0, Density21 = 7.278 };
+            Assert.NotEqual(heavyHoldTime, heavy.HoldTimeInSeconds);
+        }
+
+        [Fact]
+        public void Nen15004EquivalentLeakageAreaAt20CAnd1013BarIsTakenAtTheTenPascalReference()
+        {
+            var test = (NEN15004)FilledTest("4", "HFC-227ea");
+            test.Is20cAnd1013bar = true;
+
+            double k1 = test.LeakageCharacteristicK1InMeters3;
+            double n = test.LeakageCharacteristicN;
+            Assert.True(k1 > 0 && n > 0.5);
+            Assert.Equal(0.7762 * k1 * Math.Pow(10, n - 0.5) / 0.61, test.EquivalentLeakageAreaInM2, 12);
+        }
     }
 }
