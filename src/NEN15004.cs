@@ -675,7 +675,7 @@ namespace NorraDex
 
                 // Built from the bias pressure, the initial mix density and the same ratio-power
                 // term as K3.
-                double R4InPa = 2 * BiasPressureDuringDischargeConditionsInPa / AgentAirMixtureDensityInitialConcentration + AirStandardDensityInKgM3 * Math.Pow(AirStandardDensityOverAgentDensity, 1d / N);
+                double R4InPa = 2 * BiasPressureDuringDischargeConditionsInPa / (AgentAirMixtureDensityInitialConcentration + AirStandardDensityInKgM3 * Math.Pow(AirStandardDensityOverAgentDensity, 1d / N));
                 // (11c) is implemented in (1){}(2)
                 return R4InPa;
             }

@@ -89,6 +89,17 @@ namespace NorraDex.Tests
         }
 
         [Fact]
+        public void Nen15004K4IsTheDischargeBiasOverTheMixtureAndAirDensityTerm()
+        {
+            var test = (NEN15004)FilledTest("4", "HFC-227ea");
+            Assert.Equal(0, test.SimplifyingConstantK4InPaMeter3Kg);
+
+            test.BiasPressureDuringDischargeConditionsLowerPointInPa = 4;
+            // A leak fraction of 0.5 makes the air density term 1.205 × 1^(1/N).
+            Assert.Equal(2 * 4 / (test.AgentAirMixtureDensityInitialConcentration + 1.205), test.SimplifyingConstantK4InPaMeter3Kg, 12);
+        }
+
+        [Fact]
         public void Nen15004EquivalentLeakageAreaAt20CAnd1013BarIsTakenAtTheTenPascalReference()
         {
             var test = (NEN15004)FilledTest("4", "HFC-227ea");
