@@ -30,5 +30,13 @@ namespace NorraDex
         /// "Volume" for an agent whose installed amount is a volume; otherwise it is a weight.
         /// </summary>
         public string UomCategoryName { get; set; }
+
+        /// <summary>
+        /// The agent's name, as lists show it; "" for the blank entry.
+        /// </summary>
+        public override string ToString()
+        {
+            return Name ?? "";
+        }
     }
 }

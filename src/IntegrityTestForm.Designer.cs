@@ -21,6 +21,15 @@ namespace NorraDex
             this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tabControl1 = new System.Windows.Forms.TabControl();
             this.tabHome = new System.Windows.Forms.TabPage();
+            this.tabEnclosure = new System.Windows.Forms.TabPage();
+            this.enclosureTable = new System.Windows.Forms.TableLayoutPanel();
+            this.standardComboBox = new System.Windows.Forms.ComboBox();
+            this.agentComboBox = new System.Windows.Forms.ComboBox();
+            this.tabFanTest = new System.Windows.Forms.TabPage();
+            this.fanTestTable = new System.Windows.Forms.TableLayoutPanel();
+            this.fanTestBindingSource = new System.Windows.Forms.BindingSource(this.components);
+            this.nenBindingSource = new System.Windows.Forms.BindingSource(this.components);
+            this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.menuStrip1.SuspendLayout();
             this.tabControl1.SuspendLayout();
             this.SuspendLayout();
@@ -50,6 +59,8 @@ namespace NorraDex
             // tabControl1
             // 
             this.tabControl1.Controls.Add(this.tabHome);
+            this.tabControl1.Controls.Add(this.tabEnclosure);
+            this.tabControl1.Controls.Add(this.tabFanTest);
             this.tabControl1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabControl1.Location = new System.Drawing.Point(0, 24);
             this.tabControl1.Name = "tabControl1";
@@ -62,6 +73,59 @@ namespace NorraDex
             this.tabHome.Name = "tabHome";
             this.tabHome.Text = "Home";
             this.tabHome.UseVisualStyleBackColor = true;
+            // 
+            // tabEnclosure
+            // 
+            this.tabEnclosure.Controls.Add(this.enclosureTable);
+            this.tabEnclosure.Name = "tabEnclosure";
+            this.tabEnclosure.Text = "Enclosure";
+            this.tabEnclosure.UseVisualStyleBackColor = true;
+            // 
+            // enclosureTable
+            // 
+            this.enclosureTable.AutoScroll = true;
+            this.enclosureTable.ColumnCount = 3;
+            this.enclosureTable.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 260F));
+            this.enclosureTable.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 200F));
+            this.enclosureTable.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.enclosureTable.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.enclosureTable.Name = "enclosureTable";
+            // 
+            // standardComboBox
+            // 
+            this.standardComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.standardComboBox.Name = "standardComboBox";
+            this.standardComboBox.Width = 190;
+            this.standardComboBox.SelectedIndexChanged += new System.EventHandler(this.standardComboBox_SelectedIndexChanged);
+            // 
+            // agentComboBox
+            // 
+            this.agentComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.agentComboBox.Name = "agentComboBox";
+            this.agentComboBox.Width = 190;
+            this.agentComboBox.SelectedIndexChanged += new System.EventHandler(this.agentComboBox_SelectedIndexChanged);
+            // 
+            // tabFanTest
+            // 
+            this.tabFanTest.Controls.Add(this.fanTestTable);
+            this.tabFanTest.Name = "tabFanTest";
+            this.tabFanTest.Text = "Fan Test";
+            this.tabFanTest.UseVisualStyleBackColor = true;
+            // 
+            // fanTestTable
+            // 
+            this.fanTestTable.AutoSize = true;
+            this.fanTestTable.ColumnCount = 11;
+            this.fanTestTable.Dock = System.Windows.Forms.DockStyle.Top;
+            this.fanTestTable.Name = "fanTestTable";
+            // 
+            // fanTestBindingSource
+            // 
+            this.fanTestBindingSource.DataSource = typeof(NorraDex.DoorFanTest);
+            // 
+            // nenBindingSource
+            // 
+            this.nenBindingSource.DataSource = typeof(NorraDex.NEN15004);
             // 
             // IntegrityTestForm
             // 
@@ -86,5 +150,14 @@ namespace NorraDex
         private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
         private System.Windows.Forms.TabControl tabControl1;
         private System.Windows.Forms.TabPage tabHome;
+        private System.Windows.Forms.TabPage tabEnclosure;
+        private System.Windows.Forms.TableLayoutPanel enclosureTable;
+        private System.Windows.Forms.ComboBox standardComboBox;
+        private System.Windows.Forms.ComboBox agentComboBox;
+        private System.Windows.Forms.TabPage tabFanTest;
+        private System.Windows.Forms.TableLayoutPanel fanTestTable;
+        private System.Windows.Forms.BindingSource fanTestBindingSource;
+        private System.Windows.Forms.BindingSource nenBindingSource;
+        private System.Windows.Forms.ToolTip toolTip1;
     }
 }

@@ -1,13 +1,40 @@
 using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
+using NorraDex.Controls;
 
 namespace NorraDex
 {
     /// <summary>
-    /// The main window. It holds one FstFile at a time.
+    /// The main window. It holds one FstFile at a time; its controls are bound to the file's
+    /// DoorFanTest through fanTestBindingSource, which follows FstFile.FanTest.
     /// </summary>
     public partial class IntegrityTestForm : Form
     {
+        private FstFile _FstFile;
+        /// <summary>
+        /// Every binding to the test. The test's setters notify only their own property, and many
+        /// values are computed from others, so all of them are read again after each change.
+        /// </summary>
+        private List<Binding> _TestBindings = new List<Binding>();
+        /// <summary>
+        /// Every number box, with the name of its FstFile unit and display value pair, or null.
+        /// </summary>
+        private Dictionary<NumericTextBoxWithUOM, string> _NumberBoxes = new Dictionary<NumericTextBoxWithUOM, string>();
+        /// <summary>
+        /// The rows shown only for NEN15004.
+        /// </summary>
+        private List<Control> _NenControls = new List<Control>();
+        private FlowLayoutPanel _TestTypePanel;
+        private NumericTextBoxWithUOM _InstalledAgentBox;
+        /// <summary>
+        /// Set while the form writes the test into its controls, so that the changes this causes
+        /// are not taken for the user's.
+        /// </summary>
+        private bool _Refreshing;
+
         public IntegrityTestForm()
         {
             InitializeComponent();
@@ -16,6 +43,14 @@ namespace NorraDex
                 ProgramData.LoadPreferenceFile();
             }
             tabHome.Controls.Add(new Logo());
+            standardComboBox.DisplayMember = "Name";
+            standardComboBox.ValueMember = "ID";
+            standardComboBox.DataSource = ProgramData.FstDatabase.TestStandard;
+            agentComboBox.DisplayMember = "Name";
+            agentComboBox.DataSource = ProgramData.FireSupressionAgents;
+            BuildEnclosureTab();
+            BuildFanTestTab();
+            NewFile();
         }
 
         /// <summary>
@@ -24,6 +59,280 @@ namespace NorraDex
         public IntegrityTestForm(string fileNameWithPath) : this()
         {
         }
+
+        public FstFile FstFile
+        {
+            get { return _FstFile; }
+        }
+
+        #region Building the tabs
+
+        private void BuildEnclosureTab()
+        {
+            AddRow(enclosureTable, "Standard", standardComboBox);
+            AddRow(enclosureTable, "Agent", agentComboBox);
+            AddRow(enclosureTable, "Design concentration %", AddPercent("AgentDesignConcentrationPercent", false));
+            AddRow(enclosureTable, "Minimum final concentration %", AddPercent("MinimumCleanAgentFinalConcentrationPercent", false));
+            _InstalledAgentBox = AddNumber(fanTestBindingSource, "InstalledConcentrationAmount", UomEnum.Weight, "InstalledAgent", false);
+            AddRow(enclosureTable, "Installed agent amount", _InstalledAgentBox, AddCheckBox(fanTestBindingSource, "UseInstalledConcentration", "Use installed concentration"));
+            AddRow(enclosureTable, "Installed concentration %", AddPercent("InstalledConcentrationPercent", true));
+            AddRow(enclosureTable, "Protected zone volume", AddNumber(fanTestBindingSource, "ProtectedZoneVolumeInM3", UomEnum.Volume, "ProtectedZoneVolume", false));
+            toolTip1.SetToolTip(AddRow(enclosureTable, "Maximum protected height", AddNumber(fanTestBindingSource, "MaxProtectedHeightInMeters", UomEnum.Length, "MaxProtectedHeight", false)), ProgramData.MaximumFloodedHeightTooltip);
+            toolTip1.SetToolTip(AddRow(enclosureTable, "Minimum protected height", AddNumber(fanTestBindingSource, "MinimumProtectedHeightInMeters", UomEnum.Length, "MinProtectedHeight", false)), ProgramData.MinimumProtectedHeightTooltip);
+            AddRow(enclosureTable, "Temperature inside the zone", AddNumber(fanTestBindingSource, "TemperatureInsideZoneInCelcius", UomEnum.Temperature, "TemperatureInsideZone", false));
+            AddRow(enclosureTable, "Temperature outside the zone", AddNumber(fanTestBindingSource, "TemperatureOutsideZoneInCelcius", UomEnum.Temperature, "TemperatureOutsideZone", false));
+            AddRow(enclosureTable, "Bias pressure during the fan test", AddNumber(fanTestBindingSource, "BiasPressureDuringFanTestConditionsInPa", UomEnum.Pressure, "BiasPressureDuringFanTestConditions", false),
+                AddChoice("IsAirDirectionInFanTestConditions", "In", "IsAirDirectionOutFanTestConditions", "Out"));
+            AddRow(enclosureTable, "Bias pressure during discharge", AddNumber(fanTestBindingSource, "BiasPressureDuringDischargeConditionsInPa", UomEnum.Pressure, "BiasPressureDuringDischargeConditions", false),
+                AddChoice("IsAirDirectionInDischargeConditions", "In", "IsAirDirectionOutDischargeConditions", "Out"));
+            NumericTextBoxWithUOM upperPoint = AddNumber(nenBindingSource, "BiasPressureDuringDischargeConditionsUpperPointInPa", UomEnum.Pressure, null, false);
+            NumericTextBoxWithUOM lowerPoint = AddNumber(nenBindingSource, "BiasPressureDuringDischargeConditionsLowerPointInPa", UomEnum.Pressure, null, false);
+            CheckBox is20cAnd1013bar = AddCheckBox(nenBindingSource, "Is20cAnd1013bar", "Readings at 20 °C and 1.013 bar");
+            _NenControls.AddRange(new Control[] { upperPoint, lowerPoint, is20cAnd1013bar,
+                AddRow(enclosureTable, "Discharge bias at the upper point", upperPoint),
+                AddRow(enclosureTable, "Discharge bias at the lower point", lowerPoint),
+                AddRow(enclosureTable, "", is20cAnd1013bar) });
+            AddRow(enclosureTable, "", AddCheckBox(fanTestBindingSource, "IsBCLA", "BCLA"), AddLabel("HoldTimeConditionText"));
+            _TestTypePanel = AddChoice("IsContinuousMix", "Continuous mixing", "IsDescendingInterface", "Descending interface");
+            AddRow(enclosureTable, "", _TestTypePanel, AddLabel("TestTypeText"));
+            CheckBox cannotReach50Pa = AddCheckBox(fanTestBindingSource, "CantReach50Pascal", "Cannot reach 50 Pa");
+            Bind(cannotReach50Pa, "Enabled", fanTestBindingSource, "CannotReach50PACheckBoxEnable", true);
+            AddRow(enclosureTable, "", cannotReach50Pa);
+        }
+
+        private void BuildFanTestTab()
+        {
+            string[] headers = { "", "Target", "Pressure", "Flow", "Flow ring", "Leakage area", "Target", "Pressure", "Flow", "Flow ring", "Leakage area" };
+            for (int column = 0; column < headers.Length; column++)
+            {
+                fanTestTable.Controls.Add(new Label { Text = headers[column], AutoSize = true }, column, 1);
+            }
+            fanTestTable.Controls.Add(new Label { Text = "Pressurization", AutoSize = true }, 1, 0);
+            fanTestTable.Controls.Add(new Label { Text = "Depressurization", AutoSize = true }, 6, 0);
+            for (int point = 1; point <= 5; point++)
+            {
+                var row = new List<Control> { new Label { Text = point.ToString(), AutoSize = true } };
+                foreach (string direction in new[] { "Pressurization", "Depressurization" })
+                {
+                    row.Add(AddLabel(direction + "TargetPressure" + point));
+                    row.Add(AddNumber(fanTestBindingSource, direction + "Pressure" + point, UomEnum.Pressure, direction + "Pressure" + point, false));
+                    row.Add(AddNumber(fanTestBindingSource, direction + "Flow" + point, UomEnum.Flow, direction + "Flow" + point, false));
+                    var flowRing = new TextBox { Name = direction + "FlowRing" + point, Width = 60 };
+                    Bind(flowRing, "Text", fanTestBindingSource, flowRing.Name, false);
+                    row.Add(flowRing);
+                    row.Add(AddNumber(fanTestBindingSource, direction + "LeakageArea" + point, UomEnum.Area, direction + "LeakageArea" + point, true));
+                }
+                for (int column = 0; column < row.Count; column++)
+                {
+                    Bind(row[column], "Enabled", fanTestBindingSource, "Pafc" + point + "Enable", true);
+                    fanTestTable.Controls.Add(row[column], column, point + 1);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Adds a label and the controls to the next row of the table, and returns the label.
+        /// </summary>
+        private static Label AddRow(TableLayoutPanel table, string text, params Control[] controls)
+        {
+            int row = table.RowCount++;
+            var label = new Label { Text = text, AutoSize = true, Anchor = AnchorStyles.Left };
+            table.Controls.Add(label, 0, row);
+            for (int i = 0; i < controls.Length; i++)
+            {
+                table.Controls.Add(controls[i], i + 1, row);
+            }
+            return label;
+        }
+
+        private Binding Bind(Control control, string controlProperty, BindingSource source, string dataMember, bool readOnly)
+        {
+            Binding binding = control.DataBindings.Add(controlProperty, source, dataMember, true,
+                readOnly ? DataSourceUpdateMode.Never : DataSourceUpdateMode.OnPropertyChanged);
+            _TestBindings.Add(binding);
+            return binding;
+        }
+
+        /// <summary>
+        /// A number box for the test's property, in standard units, shown in the preferred unit of
+        /// its category. pairName names its unit and display value pair in FstFile, if it has one.
+        /// </summary>
+        private NumericTextBoxWithUOM AddNumber(BindingSource source, string propertyName, UomEnum category, string pairName, bool readOnly)
+        {
+            var box = new NumericTextBoxWithUOM { Name = propertyName, UnitOfMeasureCategory = category, ReadOnly = readOnly, Width = 110 };
+            box.SetUom(ProgramData.ProgramPreferences);
+            if (source != null)
+            {
+                Bind(box, "StandardValue", source, propertyName, readOnly);
+            }
+            _NumberBoxes.Add(box, pairName);
+            return box;
+        }
+
+        /// <summary>
+        /// A box for a percentage of the test; the value reaches the test when the box is left.
+        /// </summary>
+        private NumericTextBox AddPercent(string propertyName, bool readOnly)
+        {
+            var box = new NumericTextBox { Name = propertyName, ReadOnly = readOnly, TextAlign = HorizontalAlignment.Right };
+            box.DataBindings.Add("Text", fanTestBindingSource, propertyName, true, readOnly ? DataSourceUpdateMode.Never : DataSourceUpdateMode.OnValidation);
+            _TestBindings.Add(box.DataBindings[0]);
+            return box;
+        }
+
+        private CheckBox AddCheckBox(BindingSource source, string propertyName, string text)
+        {
+            var checkBox = new CheckBox { Name = propertyName, Text = text, AutoSize = true };
+            Bind(checkBox, "Checked", source, propertyName, false);
+            return checkBox;
+        }
+
+        /// <summary>
+        /// A label showing a text the test computes.
+        /// </summary>
+        private Label AddLabel(string propertyName)
+        {
+            var label = new Label { Name = propertyName, AutoSize = true, Anchor = AnchorStyles.Left };
+            Bind(label, "Text", fanTestBindingSource, propertyName, true);
+            return label;
+        }
+
+        /// <summary>
+        /// Two radio buttons for a pair of the test's properties of which one is true.
+        /// </summary>
+        private FlowLayoutPanel AddChoice(string firstPropertyName, string firstText, string secondPropertyName, string secondText)
+        {
+            var panel = new FlowLayoutPanel { AutoSize = true, Margin = new Padding(0) };
+            foreach (var choice in new[] { new[] { firstPropertyName, firstText }, new[] { secondPropertyName, secondText } })
+            {
+                var radioButton = new RadioButton { Name = choice[0], Text = choice[1], AutoSize = true };
+                Bind(radioButton, "Checked", fanTestBindingSource, choice[0], false);
+                panel.Controls.Add(radioButton);
+            }
+            return panel;
+        }
+
+        #endregion
+
+        #region The test
+
+        private void NewFile()
+        {
+            var fstFile = new FstFile();
+            fstFile.TestStandardID = ProgramData.ProgramPreferences.DefaultTestStandardId;
+            SetFstFile(fstFile);
+        }
+
+        private void SetFstFile(FstFile fstFile)
+        {
+            if (_FstFile != null)
+            {
+                _FstFile.PropertyChanged -= FstFile_PropertyChanged;
+            }
+            _FstFile = fstFile;
+            ShowFanTest();
+            _FstFile.PropertyChanged += FstFile_PropertyChanged;
+            Text = _FstFile.FormTitleText;
+        }
+
+        /// <summary>
+        /// Points the controls at the file's current test, which a change of standard replaces.
+        /// </summary>
+        private void ShowFanTest()
+        {
+            _Refreshing = true;
+            try
+            {
+                DoorFanTest fanTest = _FstFile.FanTest;
+                fanTestBindingSource.DataSource = fanTest;
+                nenBindingSource.DataSource = fanTest is NEN15004 ? (object)fanTest : typeof(NEN15004);
+                standardComboBox.SelectedValue = _FstFile.TestStandardID;
+                agentComboBox.SelectedItem = ProgramData.FireSupressionAgents.FirstOrDefault(a => a.Name == fanTest.FireSupressionAgent.Name);
+                ShowInstalledAgentCategory();
+            }
+            finally
+            {
+                _Refreshing = false;
+            }
+            RefreshTest();
+        }
+
+        /// <summary>
+        /// Reads every value of the test again, but for the box the user is typing in.
+        /// </summary>
+        private void RefreshTest()
+        {
+            _Refreshing = true;
+            try
+            {
+                foreach (Binding binding in _TestBindings.Where(b => !b.Control.ContainsFocus))
+                {
+                    binding.ReadValue();
+                }
+                _TestTypePanel.Visible = _FstFile.FanTest.ShowTestType;
+                foreach (Control control in _NenControls)
+                {
+                    control.Visible = _FstFile.FanTest is NEN15004;
+                }
+            }
+            finally
+            {
+                _Refreshing = false;
+            }
+        }
+
+        /// <summary>
+        /// The installed agent is a volume for an agent whose category is "Volume", else a weight.
+        /// </summary>
+        private void ShowInstalledAgentCategory()
+        {
+            UomEnum category = _FstFile.FanTest.FireSupressionAgent.UomCategoryName == "Volume" ? UomEnum.Volume : UomEnum.Weight;
+            if (_InstalledAgentBox.UnitOfMeasureCategory != category)
+            {
+                _InstalledAgentBox.UnitOfMeasureCategory = category;
+                _InstalledAgentBox.SetUom(ProgramData.ProgramPreferences);
+            }
+        }
+
+        private void FstFile_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (_Refreshing)
+            {
+                return;
+            }
+            if (sender == _FstFile && e.PropertyName == "FanTest")
+            {
+                ShowFanTest();
+            }
+            RefreshTest();
+        }
+
+        private void standardComboBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            string testStandardId = standardComboBox.SelectedValue as string;
+            if (!_Refreshing && _FstFile != null && testStandardId != null && testStandardId != _FstFile.TestStandardID)
+            {
+                _FstFile.TestStandardID = testStandardId;
+            }
+        }
+
+        /// <summary>
+        /// Choosing another agent also takes its name and its default design concentration.
+        /// </summary>
+        private void agentComboBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            var agent = agentComboBox.SelectedItem as FireSupressionAgent;
+            if (_Refreshing || _FstFile == null || agent == null || agent.Name == _FstFile.FanTest.FireSupressionAgent.Name)
+            {
+                return;
+            }
+            _FstFile.FanTest.FireSupressionAgent = agent;
+            _FstFile.SupressionAgentID = agent.Name;
+            _FstFile.FanTest.AgentDesignConcentrationPercent = agent.DefaultDesignConcentration;
+            ShowInstalledAgentCategory();
+        }
+
+        #endregion
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {

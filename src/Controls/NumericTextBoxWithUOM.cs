@@ -49,11 +49,21 @@ namespace NorraDex.Controls
         }
         private Double _garbarge;
 
+        /// <summary>
+        /// Occurs when StandardValue changes. Data binding carries the new value to its source
+        /// through this event.
+        /// </summary>
+        public event EventHandler StandardValueChanged;
+
         private void OnStandardValueChanged()
         {
             if (PropertyChanged != null)
             {
                 this.PropertyChanged(this, new PropertyChangedEventArgs("StandardValue"));
+            }
+            if (StandardValueChanged != null)
+            {
+                StandardValueChanged(this, EventArgs.Empty);
             }
             if (PropertyChanged != null)
             {

@@ -31,6 +31,32 @@ namespace NorraDex.Tests
         }
 
         /// <summary>
+        /// Brings the tab that holds the control to the front, as a user does before using it.
+        /// </summary>
+        public static void Show(Control control)
+        {
+            Control tab = control;
+            while (!(tab is TabPage))
+            {
+                tab = tab.Parent;
+            }
+            ((TabControl)tab.Parent).SelectedTab = (TabPage)tab;
+        }
+
+        /// <summary>
+        /// Types the text into the number box, as a user does, ending with the key of its last
+        /// character.
+        /// </summary>
+        public static void Type(NorraDex.Controls.NumericTextBoxWithUOM box, string text)
+        {
+            Show(box);
+            TextBox textBox = box.Controls.OfType<NorraDex.Controls.NumericTextBox>().Single();
+            textBox.Text = text;
+            typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(textBox, new object[] { new KeyEventArgs(Keys.D0 + (text[text.Length - 1] - '0')) });
+        }
+
+        /// <summary>
         /// A private field of the form, such as a menu item.
         /// </summary>
         public static T Field<T>(object owner, string name)
