@@ -27,6 +27,11 @@ namespace NorraDex
             this.agentComboBox = new System.Windows.Forms.ComboBox();
             this.tabFanTest = new System.Windows.Forms.TabPage();
             this.fanTestTable = new System.Windows.Forms.TableLayoutPanel();
+            this.tabResults = new System.Windows.Forms.TabPage();
+            this.resultsTable = new System.Windows.Forms.TableLayoutPanel();
+            this.longNameLabel = new System.Windows.Forms.Label();
+            this.leakFractionTextBox = new System.Windows.Forms.TextBox();
+            this.resultsGrid = new System.Windows.Forms.DataGridView();
             this.fanTestBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.nenBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
@@ -61,12 +66,14 @@ namespace NorraDex
             this.tabControl1.Controls.Add(this.tabHome);
             this.tabControl1.Controls.Add(this.tabEnclosure);
             this.tabControl1.Controls.Add(this.tabFanTest);
+            this.tabControl1.Controls.Add(this.tabResults);
             this.tabControl1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabControl1.Location = new System.Drawing.Point(0, 24);
             this.tabControl1.Name = "tabControl1";
             this.tabControl1.SelectedIndex = 0;
             this.tabControl1.Size = new System.Drawing.Size(1024, 544);
             this.tabControl1.TabIndex = 1;
+            this.tabControl1.SelectedIndexChanged += new System.EventHandler(this.tabControl1_SelectedIndexChanged);
             // 
             // tabHome
             // 
@@ -119,6 +126,41 @@ namespace NorraDex
             this.fanTestTable.Dock = System.Windows.Forms.DockStyle.Top;
             this.fanTestTable.Name = "fanTestTable";
             // 
+            // tabResults
+            // 
+            this.tabResults.Controls.Add(this.resultsTable);
+            this.tabResults.Name = "tabResults";
+            this.tabResults.Text = "Results";
+            this.tabResults.UseVisualStyleBackColor = true;
+            // 
+            // resultsTable
+            // 
+            this.resultsTable.ColumnCount = 3;
+            this.resultsTable.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 260F));
+            this.resultsTable.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 200F));
+            this.resultsTable.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.resultsTable.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.resultsTable.Name = "resultsTable";
+            // 
+            // longNameLabel
+            // 
+            this.longNameLabel.AutoSize = true;
+            this.longNameLabel.Name = "longNameLabel";
+            // 
+            // leakFractionTextBox
+            // 
+            this.leakFractionTextBox.Name = "leakFractionTextBox";
+            this.leakFractionTextBox.ReadOnly = true;
+            this.leakFractionTextBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // 
+            // resultsGrid
+            // 
+            this.resultsGrid.AllowUserToAddRows = false;
+            this.resultsGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+            this.resultsGrid.Name = "resultsGrid";
+            this.resultsGrid.ReadOnly = true;
+            this.resultsGrid.Size = new System.Drawing.Size(700, 200);
+            // 
             // fanTestBindingSource
             // 
             this.fanTestBindingSource.DataSource = typeof(NorraDex.DoorFanTest);
@@ -156,6 +198,11 @@ namespace NorraDex
         private System.Windows.Forms.ComboBox agentComboBox;
         private System.Windows.Forms.TabPage tabFanTest;
         private System.Windows.Forms.TableLayoutPanel fanTestTable;
+        private System.Windows.Forms.TabPage tabResults;
+        private System.Windows.Forms.TableLayoutPanel resultsTable;
+        private System.Windows.Forms.Label longNameLabel;
+        private System.Windows.Forms.TextBox leakFractionTextBox;
+        private System.Windows.Forms.DataGridView resultsGrid;
         private System.Windows.Forms.BindingSource fanTestBindingSource;
         private System.Windows.Forms.BindingSource nenBindingSource;
         private System.Windows.Forms.ToolTip toolTip1;

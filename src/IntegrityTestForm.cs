@@ -29,6 +29,13 @@ namespace NorraDex
         private List<Control> _NenControls = new List<Control>();
         private FlowLayoutPanel _TestTypePanel;
         private NumericTextBoxWithUOM _InstalledAgentBox;
+        private NumericTextBoxWithUOM _MaxProtectedHeightBox;
+        /// <summary>
+        /// The result boxes, named after the test's property each shows.
+        /// </summary>
+        private List<NumericTextBoxWithUOM> _ResultBoxes = new List<NumericTextBoxWithUOM>();
+        private Label _ResultHoldTimeConditionLabel = new Label { AutoSize = true };
+        private Label _ResultTestTypeLabel = new Label { AutoSize = true };
         /// <summary>
         /// Set while the form writes the test into its controls, so that the changes this causes
         /// are not taken for the user's.
@@ -50,6 +57,7 @@ namespace NorraDex
             agentComboBox.DataSource = ProgramData.FireSupressionAgents;
             BuildEnclosureTab();
             BuildFanTestTab();
+            BuildResultsTab();
             NewFile();
         }
 
@@ -77,7 +85,8 @@ namespace NorraDex
             AddRow(enclosureTable, "Installed agent amount", _InstalledAgentBox, AddCheckBox(fanTestBindingSource, "UseInstalledConcentration", "Use installed concentration"));
             AddRow(enclosureTable, "Installed concentration %", AddPercent("InstalledConcentrationPercent", true));
             AddRow(enclosureTable, "Protected zone volume", AddNumber(fanTestBindingSource, "ProtectedZoneVolumeInM3", UomEnum.Volume, "ProtectedZoneVolume", false));
-            toolTip1.SetToolTip(AddRow(enclosureTable, "Maximum protected height", AddNumber(fanTestBindingSource, "MaxProtectedHeightInMeters", UomEnum.Length, "MaxProtectedHeight", false)), ProgramData.MaximumFloodedHeightTooltip);
+            _MaxProtectedHeightBox = AddNumber(fanTestBindingSource, "MaxProtectedHeightInMeters", UomEnum.Length, "MaxProtectedHeight", false);
+            toolTip1.SetToolTip(AddRow(enclosureTable, "Maximum protected height", _MaxProtectedHeightBox), ProgramData.MaximumFloodedHeightTooltip);
             toolTip1.SetToolTip(AddRow(enclosureTable, "Minimum protected height", AddNumber(fanTestBindingSource, "MinimumProtectedHeightInMeters", UomEnum.Length, "MinProtectedHeight", false)), ProgramData.MinimumProtectedHeightTooltip);
             AddRow(enclosureTable, "Temperature inside the zone", AddNumber(fanTestBindingSource, "TemperatureInsideZoneInCelcius", UomEnum.Temperature, "TemperatureInsideZone", false));
             AddRow(enclosureTable, "Temperature outside the zone", AddNumber(fanTestBindingSource, "TemperatureOutsideZoneInCelcius", UomEnum.Temperature, "TemperatureOutsideZone", false));
@@ -128,6 +137,29 @@ namespace NorraDex
                     fanTestTable.Controls.Add(row[column], column, point + 1);
                 }
             }
+        }
+
+        private void BuildResultsTab()
+        {
+            AddRow(resultsTable, "Standard", longNameLabel);
+            resultsTable.SetColumnSpan(longNameLabel, 2);
+            AddRow(resultsTable, "Hold time condition", _ResultHoldTimeConditionLabel);
+            AddRow(resultsTable, "Test type", _ResultTestTypeLabel);
+            AddRow(resultsTable, "Equivalent leakage area", AddResult("EquivalentLeakageAreaInM2", UomEnum.Area, "EquivalentLeakageArea"));
+            AddRow(resultsTable, "Lower leakage area", AddResult("LowerLeakageAreaInMeters2", UomEnum.Area, null));
+            AddRow(resultsTable, "Leak fraction", leakFractionTextBox);
+            AddRow(resultsTable, "Column pressure", AddResult("ColumnPressureOfCleanAgentInPa", UomEnum.Pressure, null));
+            AddRow(resultsTable, "Hold time", AddResult("HoldTimeInSeconds", UomEnum.Time, "HoldTime"));
+            toolTip1.SetToolTip(AddRow(resultsTable, "Maximum allowable leakage area", AddResult("MaximumAllowableLeakageArea", UomEnum.Area, "MaximumAllowableLeakageArea")), ProgramData.PretestEstimateTooltip);
+            AddRow(resultsTable, "Interface height", resultsGrid);
+            resultsTable.SetColumnSpan(resultsGrid, 2);
+        }
+
+        private NumericTextBoxWithUOM AddResult(string propertyName, UomEnum category, string pairName)
+        {
+            NumericTextBoxWithUOM box = AddNumber(null, propertyName, category, pairName, true);
+            _ResultBoxes.Add(box);
+            return box;
         }
 
         /// <summary>
@@ -274,10 +306,50 @@ namespace NorraDex
                 {
                     control.Visible = _FstFile.FanTest is NEN15004;
                 }
+                if (tabControl1.SelectedTab == tabResults)
+                {
+                    ShowResults();
+                }
             }
             finally
             {
                 _Refreshing = false;
+            }
+        }
+
+        /// <summary>
+        /// Computes the results, and the interface height from 0 to the hold time in the unit of
+        /// the maximum height's box.
+        /// </summary>
+        private void ShowResults()
+        {
+            DoorFanTest test = _FstFile.FanTest;
+            longNameLabel.Text = test.LongName;
+            _ResultHoldTimeConditionLabel.Text = test.HoldTimeConditionText;
+            _ResultTestTypeLabel.Text = test.TestTypeText;
+            leakFractionTextBox.Text = test.LeakFraction.ToString();
+            foreach (NumericTextBoxWithUOM box in _ResultBoxes)
+            {
+                box.StandardValue = (double)typeof(DoorFanTest).GetProperty(box.Name).GetValue(test);
+            }
+            double holdTime = test.HoldTimeInSeconds;
+            double factor = _MaxProtectedHeightBox.UnitOfMeasure.ConversionFactor;
+            var points = new List<GraphPoint>();
+            for (int i = 0; i < _FstFile.GraphDataPointCount; i++)
+            {
+                double time = holdTime * i / (_FstFile.GraphDataPointCount - 1);
+                points.Add(new GraphPoint(time, test.HeightAtTime(time) / factor, test.MinimumProtectedHeightInMeters / factor,
+                    test.MaxProtectedHeightInMeters / factor, _MaxProtectedHeightBox.UnitOfMeasure.DisplayLabel));
+            }
+            _FstFile.DataPoints = points;
+            resultsGrid.DataSource = points;
+        }
+
+        private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (tabControl1.SelectedTab == tabResults)
+            {
+                ShowResults();
             }
         }
 

@@ -20,7 +20,11 @@ namespace NorraDex.Tests
         {
             var file = new FstFile();
             file.TestStandardID = testStandardId;
-            DoorFanTest test = file.FanTest;
+            return Fill(file.FanTest, agentName);
+        }
+
+        public static DoorFanTest Fill(DoorFanTest test, string agentName)
+        {
             FireSupressionAgent agent = ProgramData.FireSupressionAgents.Single(a => a.Name == agentName);
             test.FireSupressionAgent = agent;
             test.AgentDesignConcentrationPercent = agent.DefaultDesignConcentration;
