@@ -21,6 +21,11 @@ namespace NorraDex
             this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tabControl1 = new System.Windows.Forms.TabControl();
             this.tabHome = new System.Windows.Forms.TabPage();
+            this.tabJob = new System.Windows.Forms.TabPage();
+            this.jobTable = new System.Windows.Forms.TableLayoutPanel();
+            this.volumeTable = new System.Windows.Forms.TableLayoutPanel();
+            this.useVolumeButton = new System.Windows.Forms.Button();
+            this.fstFileBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.tabEnclosure = new System.Windows.Forms.TabPage();
             this.enclosureTable = new System.Windows.Forms.TableLayoutPanel();
             this.standardComboBox = new System.Windows.Forms.ComboBox();
@@ -64,6 +69,7 @@ namespace NorraDex
             // tabControl1
             // 
             this.tabControl1.Controls.Add(this.tabHome);
+            this.tabControl1.Controls.Add(this.tabJob);
             this.tabControl1.Controls.Add(this.tabEnclosure);
             this.tabControl1.Controls.Add(this.tabFanTest);
             this.tabControl1.Controls.Add(this.tabResults);
@@ -80,6 +86,40 @@ namespace NorraDex
             this.tabHome.Name = "tabHome";
             this.tabHome.Text = "Home";
             this.tabHome.UseVisualStyleBackColor = true;
+            // 
+            // tabJob
+            // 
+            this.tabJob.AutoScroll = true;
+            this.tabJob.Controls.Add(this.volumeTable);
+            this.tabJob.Controls.Add(this.jobTable);
+            this.tabJob.Name = "tabJob";
+            this.tabJob.Text = "Job";
+            this.tabJob.UseVisualStyleBackColor = true;
+            // 
+            // jobTable
+            // 
+            this.jobTable.AutoSize = true;
+            this.jobTable.ColumnCount = 6;
+            this.jobTable.Dock = System.Windows.Forms.DockStyle.Top;
+            this.jobTable.Name = "jobTable";
+            // 
+            // volumeTable
+            // 
+            this.volumeTable.AutoSize = true;
+            this.volumeTable.ColumnCount = 5;
+            this.volumeTable.Dock = System.Windows.Forms.DockStyle.Top;
+            this.volumeTable.Name = "volumeTable";
+            // 
+            // useVolumeButton
+            // 
+            this.useVolumeButton.AutoSize = true;
+            this.useVolumeButton.Name = "useVolumeButton";
+            this.useVolumeButton.Text = "Use as the protected zone volume";
+            this.useVolumeButton.Click += new System.EventHandler(this.useVolumeButton_Click);
+            // 
+            // fstFileBindingSource
+            // 
+            this.fstFileBindingSource.DataSource = typeof(NorraDex.FstFile);
             // 
             // tabEnclosure
             // 
@@ -192,6 +232,11 @@ namespace NorraDex
         private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
         private System.Windows.Forms.TabControl tabControl1;
         private System.Windows.Forms.TabPage tabHome;
+        private System.Windows.Forms.TabPage tabJob;
+        private System.Windows.Forms.TableLayoutPanel jobTable;
+        private System.Windows.Forms.TableLayoutPanel volumeTable;
+        private System.Windows.Forms.Button useVolumeButton;
+        private System.Windows.Forms.BindingSource fstFileBindingSource;
         private System.Windows.Forms.TabPage tabEnclosure;
         private System.Windows.Forms.TableLayoutPanel enclosureTable;
         private System.Windows.Forms.ComboBox standardComboBox;

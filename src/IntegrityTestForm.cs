@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using NorraDex.Controls;
 
@@ -15,8 +16,9 @@ namespace NorraDex
     {
         private FstFile _FstFile;
         /// <summary>
-        /// Every binding to the test. The test's setters notify only their own property, and many
-        /// values are computed from others, so all of them are read again after each change.
+        /// Every binding to the test and the file. Their setters notify only their own property,
+        /// and many values are computed from others, so all of them are read again after each
+        /// change.
         /// </summary>
         private List<Binding> _TestBindings = new List<Binding>();
         /// <summary>
@@ -55,6 +57,7 @@ namespace NorraDex
             standardComboBox.DataSource = ProgramData.FstDatabase.TestStandard;
             agentComboBox.DisplayMember = "Name";
             agentComboBox.DataSource = ProgramData.FireSupressionAgents;
+            BuildJobTab();
             BuildEnclosureTab();
             BuildFanTestTab();
             BuildResultsTab();
@@ -74,6 +77,62 @@ namespace NorraDex
         }
 
         #region Building the tabs
+
+        /// <summary>
+        /// The file's job details, three to a row, and the room volume calculator.
+        /// </summary>
+        private void BuildJobTab()
+        {
+            string[] textFields = { "JobID", "TestDateTime", "Tester", "CompanyName", "CompanyAddress", "CompanyPhone", "CompanyFax",
+                "CompanyEmail", "CompanyContact", "TestSiteName", "TestSiteAddress", "TestSitePhone", "TestSiteFax", "TestSiteEmail",
+                "TestSiteContact", "ZoneNameNumber", "ZoneLocation", "ZoneDescription", "HighHazardDescription", "HighHazardHeight",
+                "AhjName", "AhjTitle", "AhjCompany", "AhjAddress", "AhjPhone", "AhjFax", "AhjEmail", "OA1Name", "OA1Title", "OA1Company",
+                "OA2Name", "OA2Title", "OA2Company", "OA3Name", "OA3Title", "OA3Copmany", "OA4Name", "OA4Title", "OA4Company",
+                "PretestComments", "TechnicalJudgement", "IsTanksDisconnected", "IsFreeReturnAirFlowPath", "IsAcOff",
+                "IsPanelDischargeMode", "IsDampersActive", "IsOutsidePressureTubeConnected" };
+            for (int i = 0; i < textFields.Length; i++)
+            {
+                string name = textFields[i];
+                string text = Regex.Replace(name.Replace("OA", "Witness ").Replace("Copmany", "Company"), "(?<=[a-z0-9])(?=[A-Z])", " ");
+                Control field;
+                if (name == "TestDateTime")
+                {
+                    field = new DateTimePicker { Name = name };
+                    Bind(field, "Value", fstFileBindingSource, name, false);
+                }
+                else if (name.StartsWith("Is"))
+                {
+                    field = new CheckBox { Name = name, Text = text.Substring(3), AutoSize = true };
+                    Bind(field, "Checked", fstFileBindingSource, name, false);
+                    text = "";
+                }
+                else
+                {
+                    field = new TextBox { Name = name, Width = 200 };
+                    Bind(field, "Text", fstFileBindingSource, name, false);
+                }
+                jobTable.Controls.Add(new Label { Text = text, AutoSize = true, Anchor = AnchorStyles.Left }, i % 3 * 2, i / 3);
+                jobTable.Controls.Add(field, i % 3 * 2 + 1, i / 3);
+            }
+            string[] headers = { "", "Length", "Width", "Height", "Volume" };
+            for (int column = 0; column < headers.Length; column++)
+            {
+                volumeTable.Controls.Add(new Label { Text = headers[column], AutoSize = true }, column, 0);
+            }
+            for (int section = 1; section <= 3; section++)
+            {
+                volumeTable.Controls.Add(new Label { Text = "Section " + section, AutoSize = true }, 0, section);
+                foreach (string dimension in new[] { "Length", "Width", "Height", "Volume" })
+                {
+                    volumeTable.Controls.Add(AddNumber(fstFileBindingSource, dimension + section + "StandardValue",
+                        dimension == "Volume" ? UomEnum.Volume : UomEnum.Length, dimension + section, dimension == "Volume"));
+                }
+            }
+            volumeTable.Controls.Add(useVolumeButton, 1, 4);
+            volumeTable.SetColumnSpan(useVolumeButton, 2);
+            volumeTable.Controls.Add(new Label { Text = "Total", AutoSize = true, Anchor = AnchorStyles.Right }, 3, 4);
+            volumeTable.Controls.Add(AddNumber(fstFileBindingSource, "VolumeSumStandardValue", UomEnum.Volume, "VolumeSum", true), 4, 4);
+        }
 
         private void BuildEnclosureTab()
         {
@@ -262,6 +321,7 @@ namespace NorraDex
                 _FstFile.PropertyChanged -= FstFile_PropertyChanged;
             }
             _FstFile = fstFile;
+            fstFileBindingSource.DataSource = fstFile;
             ShowFanTest();
             _FstFile.PropertyChanged += FstFile_PropertyChanged;
             Text = _FstFile.FormTitleText;
@@ -343,6 +403,11 @@ namespace NorraDex
             }
             _FstFile.DataPoints = points;
             resultsGrid.DataSource = points;
+        }
+
+        private void useVolumeButton_Click(object sender, EventArgs e)
+        {
+            _FstFile.FanTest.ProtectedZoneVolumeInM3 = _FstFile.VolumeSumStandardValue;
         }
 
         private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
