@@ -583,6 +583,11 @@ namespace NorraDex
         /// </summary>
         public void Save()
         {
+            // Listeners put what is not kept in the fields, such as the units shown, into the file.
+            if (BeforeSave != null)
+            {
+                BeforeSave(this, EventArgs.Empty);
+            }
             // An empty path makes Save return without writing anything and without clearing
             // HasUnsavedChanges, so a path has to be set before saving.
             if (FileNameWithPath != "")

@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.IO;
 using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using NorraDex.Controls;
+using NorraDex.Data;
 
 namespace NorraDex
 {
@@ -53,14 +56,13 @@ namespace NorraDex
             }
             tabHome.Controls.Add(new Logo());
             standardComboBox.DisplayMember = "Name";
-            standardComboBox.ValueMember = "ID";
-            standardComboBox.DataSource = ProgramData.FstDatabase.TestStandard;
-            agentComboBox.DisplayMember = "Name";
-            agentComboBox.DataSource = ProgramData.FireSupressionAgents;
+            standardComboBox.Items.AddRange(ProgramData.FstDatabase.TestStandard.ToArray());
+            agentComboBox.Items.AddRange(ProgramData.FireSupressionAgents.ToArray());
             BuildJobTab();
             BuildEnclosureTab();
             BuildFanTestTab();
             BuildResultsTab();
+            ShowRecentFiles();
             NewFile();
         }
 
@@ -69,6 +71,7 @@ namespace NorraDex
         /// </summary>
         public IntegrityTestForm(string fileNameWithPath) : this()
         {
+            OpenFile(fileNameWithPath);
         }
 
         public FstFile FstFile
@@ -102,8 +105,11 @@ namespace NorraDex
                 }
                 else if (name.StartsWith("Is"))
                 {
-                    field = new CheckBox { Name = name, Text = text.Substring(3), AutoSize = true };
-                    Bind(field, "Checked", fstFileBindingSource, name, false);
+                    var checkBox = new CheckBox { Name = name, Text = text.Substring(3), AutoSize = true };
+                    Bind(checkBox, "Checked", fstFileBindingSource, name, false);
+                    // The pretest checks raise no notification of their own.
+                    checkBox.CheckedChanged += JobField_Changed;
+                    field = checkBox;
                     text = "";
                 }
                 else
@@ -111,6 +117,7 @@ namespace NorraDex
                     field = new TextBox { Name = name, Width = 200 };
                     Bind(field, "Text", fstFileBindingSource, name, false);
                 }
+                field.TextChanged += JobField_Changed;
                 jobTable.Controls.Add(new Label { Text = text, AutoSize = true, Anchor = AnchorStyles.Left }, i % 3 * 2, i / 3);
                 jobTable.Controls.Add(field, i % 3 * 2 + 1, i / 3);
             }
@@ -314,16 +321,103 @@ namespace NorraDex
             SetFstFile(fstFile);
         }
 
+        /// <summary>
+        /// Shows the file, each number in the unit the file names for it.
+        /// </summary>
         private void SetFstFile(FstFile fstFile)
         {
             if (_FstFile != null)
             {
                 _FstFile.PropertyChanged -= FstFile_PropertyChanged;
+                _FstFile.BeforeSave -= FstFile_BeforeSave;
             }
             _FstFile = fstFile;
-            fstFileBindingSource.DataSource = fstFile;
+            _Refreshing = true;
+            try
+            {
+                fstFileBindingSource.DataSource = fstFile;
+            }
+            finally
+            {
+                _Refreshing = false;
+            }
             ShowFanTest();
+            foreach (var box in _NumberBoxes.Where(b => b.Value != null))
+            {
+                box.Key.UomName = (string)typeof(FstFile).GetProperty(box.Value + "UomName").GetValue(fstFile);
+            }
             _FstFile.PropertyChanged += FstFile_PropertyChanged;
+            _FstFile.BeforeSave += FstFile_BeforeSave;
+            _FstFile.HasUnsavedChanges = false;
+            Text = _FstFile.FormTitleText;
+        }
+
+        /// <summary>
+        /// Reads a test saved with FstFile.Save. Its events were not saved, so the form listens to
+        /// its test itself.
+        /// </summary>
+        public void OpenFile(string fileNameWithPath)
+        {
+            FstFile fstFile;
+            using (Stream stream = new FileStream(fileNameWithPath, FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                fstFile = (FstFile)new BinaryFormatter().Deserialize(stream);
+            }
+            fstFile.FileNameWithPath = fileNameWithPath;
+            SetFstFile(fstFile);
+            fstFile.FanTest.PropertyChanged += FstFile_PropertyChanged;
+            AddRecentFile(fileNameWithPath);
+        }
+
+        public void SaveFile(string fileNameWithPath)
+        {
+            _FstFile.FileNameWithPath = fileNameWithPath;
+            _FstFile.Save();
+            Text = _FstFile.FormTitleText;
+            AddRecentFile(fileNameWithPath);
+        }
+
+        /// <summary>
+        /// Puts each number's unit and displayed value into its pair in the file.
+        /// </summary>
+        private void FstFile_BeforeSave(object sender, EventArgs e)
+        {
+            foreach (var box in _NumberBoxes.Where(b => b.Value != null))
+            {
+                typeof(FstFile).GetProperty(box.Value + "UomName").SetValue(_FstFile, box.Key.UomName);
+                (typeof(FstFile).GetProperty(box.Value + "DisplayValue") ?? typeof(FstFile).GetProperty(box.Value + "AmountValue"))
+                    .SetValue(_FstFile, box.Key.DisplayedValue);
+            }
+        }
+
+        /// <summary>
+        /// Puts the file first in the preferences' recent files, once.
+        /// </summary>
+        private void AddRecentFile(string fileNameWithPath)
+        {
+            ProgramPreferences preferences = ProgramData.ProgramPreferences;
+            if (preferences.RecentFiles == null)
+            {
+                preferences.RecentFiles = new List<string>();
+            }
+            preferences.RecentFiles.Remove(fileNameWithPath);
+            preferences.RecentFiles.Insert(0, fileNameWithPath);
+            ProgramData.SavePreferenceFile(preferences);
+            ShowRecentFiles();
+        }
+
+        private void ShowRecentFiles()
+        {
+            recentToolStripMenuItem.DropDownItems.Clear();
+            foreach (string fileNameWithPath in ProgramData.ProgramPreferences.RecentFiles ?? new List<string>())
+            {
+                recentToolStripMenuItem.DropDownItems.Add(fileNameWithPath, null, (sender, e) => OpenFile(((ToolStripItem)sender).Text));
+            }
+        }
+
+        private void MarkChanged()
+        {
+            _FstFile.HasUnsavedChanges = true;
             Text = _FstFile.FormTitleText;
         }
 
@@ -338,7 +432,7 @@ namespace NorraDex
                 DoorFanTest fanTest = _FstFile.FanTest;
                 fanTestBindingSource.DataSource = fanTest;
                 nenBindingSource.DataSource = fanTest is NEN15004 ? (object)fanTest : typeof(NEN15004);
-                standardComboBox.SelectedValue = _FstFile.TestStandardID;
+                standardComboBox.SelectedItem = ProgramData.FstDatabase.TestStandard.FirstOrDefault(row => row.ID == _FstFile.TestStandardID);
                 agentComboBox.SelectedItem = ProgramData.FireSupressionAgents.FirstOrDefault(a => a.Name == fanTest.FireSupressionAgent.Name);
                 ShowInstalledAgentCategory();
             }
@@ -441,15 +535,28 @@ namespace NorraDex
             {
                 ShowFanTest();
             }
+            MarkChanged();
             RefreshTest();
+        }
+
+        /// <summary>
+        /// A job field the user changes, which is the one that has the focus; the form also fills
+        /// the fields when their tab is first shown.
+        /// </summary>
+        private void JobField_Changed(object sender, EventArgs e)
+        {
+            if (!_Refreshing && _FstFile != null && ((Control)sender).ContainsFocus)
+            {
+                MarkChanged();
+            }
         }
 
         private void standardComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string testStandardId = standardComboBox.SelectedValue as string;
-            if (!_Refreshing && _FstFile != null && testStandardId != null && testStandardId != _FstFile.TestStandardID)
+            var testStandard = standardComboBox.SelectedItem as NorraDexDS.TestStandardRow;
+            if (!_Refreshing && _FstFile != null && testStandard != null && testStandard.ID != _FstFile.TestStandardID)
             {
-                _FstFile.TestStandardID = testStandardId;
+                _FstFile.TestStandardID = testStandard.ID;
             }
         }
 
@@ -470,6 +577,47 @@ namespace NorraDex
         }
 
         #endregion
+
+        private void newToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            NewFile();
+        }
+
+        private void openToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (var dialog = new OpenFileDialog { Filter = FileFilter, InitialDirectory = ProgramData.ProgramPreferences.DefaultSaveLocation })
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    OpenFile(dialog.FileName);
+                }
+            }
+        }
+
+        private void saveToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (_FstFile.FileNameWithPath == "")
+            {
+                saveAsToolStripMenuItem_Click(sender, e);
+            }
+            else
+            {
+                SaveFile(_FstFile.FileNameWithPath);
+            }
+        }
+
+        private void saveAsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (var dialog = new SaveFileDialog { Filter = FileFilter, InitialDirectory = ProgramData.ProgramPreferences.DefaultSaveLocation })
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    SaveFile(dialog.FileName);
+                }
+            }
+        }
+
+        private const string FileFilter = "Enclosure integrity tests (*.fst)|*.fst";
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {

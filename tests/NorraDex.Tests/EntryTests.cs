@@ -76,7 +76,7 @@ namespace NorraDex.Tests
                 Assert.False(TestSetup.Find<NumericTextBoxWithUOM>(form, "PressurizationPressure3").Enabled);
                 Assert.False(TestSetup.Find<CheckBox>(form, "CantReach50Pascal").Enabled);
 
-                TestSetup.Find<ComboBox>(form, "standardComboBox").SelectedValue = "2";
+                TestSetup.Choose(form, "standardComboBox", "Nfpa2012");
 
                 DoorFanTest test = form.FstFile.FanTest;
                 Assert.IsType<Nfpa2012>(test);
@@ -90,7 +90,7 @@ namespace NorraDex.Tests
                 TestSetup.Show(bcla);
                 Assert.False(TestSetup.Find<CheckBox>(form, "Is20cAnd1013bar").Visible);
 
-                TestSetup.Find<ComboBox>(form, "standardComboBox").SelectedValue = "4";
+                TestSetup.Choose(form, "standardComboBox", "NEN15004");
                 TestSetup.Show(bcla);
                 Assert.True(TestSetup.Find<CheckBox>(form, "Is20cAnd1013bar").Visible);
                 TestSetup.Type(TestSetup.Find<NumericTextBoxWithUOM>(form, "BiasPressureDuringDischargeConditionsLowerPointInPa"), "4");

@@ -28,9 +28,9 @@ namespace NorraDex.Tests
         /// <summary>
         /// The results shown for the agent's test on the standard, with the hold time first.
         /// </summary>
-        private static double[] ShownResults(IntegrityTestForm form, string testStandardId, string agentName, Action<DoorFanTest> change = null)
+        private static double[] ShownResults(IntegrityTestForm form, string testStandardName, string agentName, Action<DoorFanTest> change = null)
         {
-            TestSetup.Find<ComboBox>(form, "standardComboBox").SelectedValue = testStandardId;
+            TestSetup.Choose(form, "standardComboBox", testStandardName);
             DoorFanTest test = StandardsTests.Fill(form.FstFile.FanTest, agentName);
             if (change != null)
             {
@@ -47,7 +47,7 @@ namespace NorraDex.Tests
             using (var form = new IntegrityTestForm())
             {
                 form.Show();
-                double[] shown = ShownResults(form, "1", "HFC-227ea");
+                double[] shown = ShownResults(form, "Nfpa2004", "HFC-227ea");
 
                 double area = (1.271 * Flow(10, true) / Math.Sqrt(10) + 1.271 * Flow(10, false) / Math.Sqrt(10)) / 2;
                 double mixture = 0.07 * 7.278 + 0.93 * 1.202;
@@ -59,14 +59,14 @@ namespace NorraDex.Tests
         }
 
         [Theory]
-        [InlineData("2")]
-        [InlineData("3")]
-        public void NfpaResultsFollowTheFlowExponentFitAndTheInterfaceHeightForm(string testStandardId)
+        [InlineData("Nfpa2012")]
+        [InlineData("Nfpa2015")]
+        public void NfpaResultsFollowTheFlowExponentFitAndTheInterfaceHeightForm(string testStandardName)
         {
             using (var form = new IntegrityTestForm())
             {
                 form.Show();
-                double[] shown = ShownResults(form, testStandardId, "HFC-227ea");
+                double[] shown = ShownResults(form, testStandardName, "HFC-227ea");
 
                 double n = Math.Log(Flow(10, true) / Flow(50, true)) / Math.Log(10.0 / 50);
                 double k1 = (Flow(10, true) + Flow(10, false)) / 2 / Math.Pow(10, n);
@@ -96,7 +96,7 @@ namespace NorraDex.Tests
             using (var form = new IntegrityTestForm())
             {
                 form.Show();
-                double[] shown = ShownResults(form, "4", "IG-100", test => ((NEN15004)test).Is20cAnd1013bar = true);
+                double[] shown = ShownResults(form, "NEN15004", "IG-100", test => ((NEN15004)test).Is20cAnd1013bar = true);
 
                 // At 20 °C inside and out the corrected flows are the readings over √1.013.
                 double pressurizing = new[] { 10, 50, 10, 50, 50 }.Average(p => Flow(p, true)) / Math.Sqrt(1.013);

@@ -19,6 +19,8 @@ namespace NorraDex.Tests
             Program.CurrentDirectory = System.IO.Path.GetDirectoryName(typeof(Program).Assembly.Location);
             ProgramData.LoadDatabase();
             Program.RefreshLicense();
+            // Each test starts from the built-in preferences.
+            System.IO.File.Delete(System.IO.Path.Combine(Program.CurrentDirectory, "preferences.eit"));
             ProgramData.ProgramPreferences = null;
         }
 
@@ -28,6 +30,15 @@ namespace NorraDex.Tests
         public static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>
+        /// Chooses the item the combo box shows with that text.
+        /// </summary>
+        public static void Choose(Control parent, string comboBoxName, string text)
+        {
+            ComboBox comboBox = Find<ComboBox>(parent, comboBoxName);
+            comboBox.SelectedItem = comboBox.Items.Cast<object>().Single(item => comboBox.GetItemText(item) == text);
         }
 
         /// <summary>
