@@ -617,6 +617,23 @@ namespace NorraDex
             }
         }
 
+        /// <summary>
+        /// Preferences chosen in the dialog apply at once to every number box.
+        /// </summary>
+        private void preferencesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (var dialog = new PreferencesForm())
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    foreach (NumericTextBoxWithUOM box in _NumberBoxes.Keys)
+                    {
+                        box.SetUom(ProgramData.ProgramPreferences);
+                    }
+                }
+            }
+        }
+
         private const string FileFilter = "Enclosure integrity tests (*.fst)|*.fst";
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
