@@ -231,7 +231,7 @@ namespace NorraDex
         /// <summary>
         /// Adds a label and the controls to the next row of the table, and returns the label.
         /// </summary>
-        private static Label AddRow(TableLayoutPanel table, string text, params Control[] controls)
+        internal static Label AddRow(TableLayoutPanel table, string text, params Control[] controls)
         {
             int row = table.RowCount++;
             var label = new Label { Text = text, AutoSize = true, Anchor = AnchorStyles.Left };

@@ -21,16 +21,16 @@ namespace NorraDex
                 comboBox.Items.AddRange(ProgramData.FstDatabase.UnitOfMeasure.Where(u => u.Category == category.ToString())
                     .OrderBy(u => u.SequenceNumber).Select(u => u.Name).ToArray());
                 comboBox.SelectedItem = DefaultUomNameProperty(category).GetValue(preferences);
-                AddRow(category.ToString(), comboBox);
+                IntegrityTestForm.AddRow(preferencesTable, category.ToString(), comboBox);
             }
             lockUomCheckBox.Checked = preferences.LockUOM;
-            AddRow("", lockUomCheckBox);
+            IntegrityTestForm.AddRow(preferencesTable, "", lockUomCheckBox);
             standardComboBox.Items.AddRange(ProgramData.FstDatabase.TestStandard.ToArray());
             standardComboBox.SelectedItem = ProgramData.FstDatabase.TestStandard.FirstOrDefault(row => row.ID == preferences.DefaultTestStandardId);
-            AddRow("Default standard", standardComboBox);
+            IntegrityTestForm.AddRow(preferencesTable, "Default standard", standardComboBox);
             saveLocationTextBox.Text = preferences.DefaultSaveLocation;
-            AddRow("Default save folder", saveLocationTextBox, browseButton);
-            AddRow("", okButton, cancelButton);
+            IntegrityTestForm.AddRow(preferencesTable, "Default save folder", saveLocationTextBox, browseButton);
+            IntegrityTestForm.AddRow(preferencesTable, "", okButton, cancelButton);
         }
 
         /// <summary>
@@ -40,16 +40,6 @@ namespace NorraDex
         private static PropertyInfo DefaultUomNameProperty(UomEnum category)
         {
             return typeof(ProgramPreferences).GetProperty(category + "DefaultUomName", BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
-        }
-
-        private void AddRow(string text, params Control[] controls)
-        {
-            int row = preferencesTable.RowCount++;
-            preferencesTable.Controls.Add(new Label { Text = text, AutoSize = true, Anchor = AnchorStyles.Left }, 0, row);
-            for (int i = 0; i < controls.Length; i++)
-            {
-                preferencesTable.Controls.Add(controls[i], i + 1, row);
-            }
         }
 
         private void browseButton_Click(object sender, EventArgs e)
