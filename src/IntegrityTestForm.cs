@@ -23,7 +23,7 @@ namespace NorraDex
         /// and many values are computed from others, so all of them are read again after each
         /// change.
         /// </summary>
-        private List<Binding> _TestBindings = new List<Binding>();
+        private List<Binding> _Bindings = new List<Binding>();
         /// <summary>
         /// Every number box, with the name of its FstFile unit and display value pair, or null.
         /// </summary>
@@ -247,7 +247,7 @@ namespace NorraDex
         {
             Binding binding = control.DataBindings.Add(controlProperty, source, dataMember, true,
                 readOnly ? DataSourceUpdateMode.Never : DataSourceUpdateMode.OnPropertyChanged);
-            _TestBindings.Add(binding);
+            _Bindings.Add(binding);
             return binding;
         }
 
@@ -274,7 +274,7 @@ namespace NorraDex
         {
             var box = new NumericTextBox { Name = propertyName, ReadOnly = readOnly, TextAlign = HorizontalAlignment.Right };
             box.DataBindings.Add("Text", fanTestBindingSource, propertyName, true, readOnly ? DataSourceUpdateMode.Never : DataSourceUpdateMode.OnValidation);
-            _TestBindings.Add(box.DataBindings[0]);
+            _Bindings.Add(box.DataBindings[0]);
             return box;
         }
 
@@ -382,11 +382,19 @@ namespace NorraDex
         /// </summary>
         private void FstFile_BeforeSave(object sender, EventArgs e)
         {
-            foreach (var box in _NumberBoxes.Where(b => b.Value != null))
+            _Refreshing = true;
+            try
             {
-                typeof(FstFile).GetProperty(box.Value + "UomName").SetValue(_FstFile, box.Key.UomName);
-                (typeof(FstFile).GetProperty(box.Value + "DisplayValue") ?? typeof(FstFile).GetProperty(box.Value + "AmountValue"))
-                    .SetValue(_FstFile, box.Key.DisplayedValue);
+                foreach (var box in _NumberBoxes.Where(b => b.Value != null))
+                {
+                    typeof(FstFile).GetProperty(box.Value + "UomName").SetValue(_FstFile, box.Key.UomName);
+                    (typeof(FstFile).GetProperty(box.Value + "DisplayValue") ?? typeof(FstFile).GetProperty(box.Value + "AmountValue"))
+                        .SetValue(_FstFile, box.Key.DisplayedValue);
+                }
+            }
+            finally
+            {
+                _Refreshing = false;
             }
         }
 
@@ -451,7 +459,7 @@ namespace NorraDex
             _Refreshing = true;
             try
             {
-                foreach (Binding binding in _TestBindings.Where(b => !b.Control.ContainsFocus))
+                foreach (Binding binding in _Bindings.Where(b => !b.Control.ContainsFocus))
                 {
                     binding.ReadValue();
                 }
