@@ -785,11 +785,11 @@ namespace NorraDex
                     {
                         // The mean of the sampled integrand times the density span (applied below)
                         // approximates the integral.
-                        t = ProtectedZoneVolumeInM3 / LeakFraction * CorrelationConstantInKgnperM3 * (RollingTotal / NumberOfFunctionSweeps);
+                        t = ProtectedZoneVolumeInM3 / (LeakFraction * CorrelationConstantInKgnperM3) * (RollingTotal / NumberOfFunctionSweeps);
                     }
                     else
                     {
-                        t = ProtectedZoneVolumeInM3 / (1 - LeakFraction) * CorrelationConstantInKgnperM3 * (RollingTotal / NumberOfFunctionSweeps);
+                        t = ProtectedZoneVolumeInM3 / ((1 - LeakFraction) * CorrelationConstantInKgnperM3) * (RollingTotal / NumberOfFunctionSweeps);
                     }
                     // Multiplying by the span turns the average into the integral over the density
                     // range.

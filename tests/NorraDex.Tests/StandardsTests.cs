@@ -103,6 +103,28 @@ namespace NorraDex.Tests
             Assert.Equal(2 * 4 / (test.AgentAirMixtureDensityInitialConcentration + 1.205), test.SimplifyingConstantK4InPaMeter3Kg, 12);
         }
 
+        [Theory]
+        [InlineData("HFC-227ea")]
+        [InlineData("IG-100")]
+        public void Nen15004ContinuousMixingHoldsHalfAsLongWithTwiceTheLeakage(string agentName)
+        {
+            var test = (NEN15004)FilledTest("4", agentName);
+            test.IsContinuousMix = true;
+            double holdTime = test.HoldTimeInSeconds;
+            Assert.True(holdTime > 0);
+
+            // Twice the flow at every point doubles K1 and K2 and leaves N as it was.
+            for (int point = 1; point <= 5; point++)
+            {
+                foreach (string direction in new[] { "Pressurization", "Depressurization" })
+                {
+                    var flow = typeof(DoorFanTest).GetProperty(direction + "Flow" + point);
+                    flow.SetValue(test, 2 * (double)flow.GetValue(test));
+                }
+            }
+            Assert.Equal(holdTime / 2, test.HoldTimeInSeconds, 9);
+        }
+
         [Fact]
         public void Nen15004EquivalentLeakageAreaAt20CAnd1013BarIsTakenAtTheTenPascalReference()
         {
