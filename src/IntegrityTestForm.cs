@@ -539,12 +539,16 @@ namespace NorraDex
             {
                 return;
             }
+            MarkChanged();
+            // ShowFanTest reads the values of the new test itself.
             if (sender == _FstFile && e.PropertyName == "FanTest")
             {
                 ShowFanTest();
             }
-            MarkChanged();
-            RefreshTest();
+            else
+            {
+                RefreshTest();
+            }
         }
 
         /// <summary>
