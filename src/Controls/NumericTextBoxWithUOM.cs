@@ -32,9 +32,9 @@ namespace NorraDex.Controls
 
             set
             {   
-                // Raises change notifications only when the value actually differs, but always
-                // refreshes the display so a repeated assignment still shows text for the current
-                // unit.
+                // Raises change notifications only when the value actually differs, but also
+                // refreshes the display on a repeated assignment, so it shows text for the current
+                // unit. While the user is typing, the text is left as typed until the box is left.
                 if (_StandardValue != value)
                 {
                     Double temp = _StandardValue;
@@ -44,7 +44,10 @@ namespace NorraDex.Controls
                         OnStandardValueChanged();
                     }
                 }
-                StandardizeDisplayValue();
+                if (!numericTextBox1.ContainsFocus)
+                {
+                    StandardizeDisplayValue();
+                }
             }
         }
         private Double _garbarge;
@@ -292,7 +295,7 @@ namespace NorraDex.Controls
 
         public void PreviousUOM()
         {
-            if (_UnitOfMeasure == null)
+            if (_UnitOfMeasure == null | _UomCategory == null)
             {
                 return;
             }
@@ -316,10 +319,15 @@ namespace NorraDex.Controls
         }
         public void NextUom()
         {
-            // Resolves a starting unit first; stepping onward still assumes a unit row was found.
+            // Resolves a starting unit first, and stays as it is when there is no unit or
+            // category row to step through.
             if (_UnitOfMeasure == null)
             {
                 SetUom();
+            }
+            if (_UnitOfMeasure == null | _UomCategory == null)
+            {
+                return;
             }
 
 
@@ -367,9 +375,9 @@ namespace NorraDex.Controls
             string StrVal = this._ConvertedValue.ToString();
             // Shortens long renderings to fit the box. With a decimal point within the first 8
             // characters the text is cut to 8 characters, so 3.14159265 shows as 3.141592. If the
-            // point comes later, only the integer part and the point are kept. Text with no point
-            // is left as is.
-            if (StrVal.Length > 8)
+            // point comes later, only the integer part and the point are kept. Text with no point,
+            // or with an exponent, which cutting would drop, is left as is.
+            if (StrVal.Length > 8 & !StrVal.Contains("E"))
             {
                 if (StrVal.Contains("."))
                 {
@@ -449,7 +457,8 @@ namespace NorraDex.Controls
                 (e.KeyCode >= Keys.NumPad0 & e.KeyCode <= Keys.NumPad9))
             {
                 string tempval = numericTextBox1.Text;
-                if (tempval.Length > 0)
+                // Without a unit row there is nothing to convert from, as in StandardizeDisplayValue.
+                if (tempval.Length > 0 & _UnitOfMeasure != null)
                 {
                     // Reads what the user typed as a value in the displayed unit and converts it
                     // back to the standard unit, the inverse of StandardizeDisplayValue.
@@ -470,7 +479,7 @@ namespace NorraDex.Controls
                     if (this.StandardValue != TempVal)
                     {
                         this.StandardValue = TempVal;
-                        // Setting StandardValue rewrites the text box through
+                        // Without focus, setting StandardValue rewrites the text box through
                         // StandardizeDisplayValue, so the caret is put back at the end to let
                         // typing continue.
                         numericTextBox1.Select(numericTextBox1.Text.Length, 0);
@@ -524,6 +533,8 @@ namespace NorraDex.Controls
             {
                 StandardValue = 0;
             }
+            // The text that was left as typed is shown in the unit's format again.
+            StandardizeDisplayValue(false);
         }
 
         private void numericTextBox1_Validating(object sender, System.ComponentModel.CancelEventArgs e)

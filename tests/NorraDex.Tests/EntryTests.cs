@@ -37,6 +37,41 @@ namespace NorraDex.Tests
         }
 
         [Fact]
+        public void ANumberBoxKeepsWhatTheUserTypesAndSmallNumbersWhole()
+        {
+            using (var form = new IntegrityTestForm())
+            {
+                form.Show();
+                NumericTextBoxWithUOM height = TestSetup.Find<NumericTextBoxWithUOM>(form, "MaxProtectedHeightInMeters");
+                TestSetup.Type(height, "0.0000123456789");
+                Assert.Equal(0.0000123456789, double.Parse(height.Controls.OfType<NumericTextBox>().Single().Text), 15);
+
+                TestSetup.Type(height, "12");
+                height.Controls.OfType<NumericTextBox>().Single().Focus();
+                TestSetup.Type(height, ".");
+                Assert.Equal(".", height.Controls.OfType<NumericTextBox>().Single().Text);
+                Assert.Equal(0, form.FstFile.FanTest.MaxProtectedHeightInMeters);
+            }
+        }
+
+        [Fact]
+        public void ANumberBoxWithAUnitTheDataDoesNotHoldIgnoresKeysAndLabelClicks()
+        {
+            using (var form = new IntegrityTestForm())
+            {
+                form.Show();
+                NumericTextBoxWithUOM height = TestSetup.Find<NumericTextBoxWithUOM>(form, "MaxProtectedHeightInMeters");
+                // As opening a file that names such a unit does.
+                height.UomName = "Furlong";
+                TestSetup.Type(height, "5");
+                height.NextUom();
+
+                Assert.Equal("", height.UomName);
+                Assert.Equal(0, form.FstFile.FanTest.MaxProtectedHeightInMeters);
+            }
+        }
+
+        [Fact]
         public void ChoosingAnAgentSetsItsNameConcentrationsAndInstalledAmountUnit()
         {
             using (var form = new IntegrityTestForm())

@@ -63,8 +63,9 @@ namespace NorraDex.Tests
             Show(box);
             TextBox textBox = box.Controls.OfType<NorraDex.Controls.NumericTextBox>().Single();
             textBox.Text = text;
+            char last = text[text.Length - 1];
             typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(textBox, new object[] { new KeyEventArgs(Keys.D0 + (text[text.Length - 1] - '0')) });
+                .Invoke(textBox, new object[] { new KeyEventArgs(last == '.' ? Keys.OemPeriod : Keys.D0 + (last - '0')) });
         }
 
         /// <summary>
