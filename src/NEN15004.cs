@@ -381,35 +381,35 @@ namespace NorraDex
                 double AgentDensityInKgM3 = this.AgentDensityAt20cAnd1013BarInKgM3;
                 double EquivalentSharpInterfaceHeightInMeters;
                 double MaxProtectedHeightInMeters = this.MaxProtectedHeightInMeters;
-                double AgentAirMixtureDensityInitialConcentration = this.AgentAirMixtureDensityInitialConcentration;
+                double AgentDesignConcentrationPercent = this.AgentDesignConcentrationPercent;
                 double MinimumCleanAgentFinalConcentrationInPercentageMeetingRequiredHoldTime =
                     this.MinimumCleanAgentFinalConcentrationPercent;
                 
                         // (6)
-                if (!this.IsContinuousMix & MinimumCleanAgentFinalConcentrationInPercentageMeetingRequiredHoldTime < 0.5 * AgentAirMixtureDensityInitialConcentration)
+                if (!this.IsContinuousMix & MinimumCleanAgentFinalConcentrationInPercentageMeetingRequiredHoldTime < 0.5 * AgentDesignConcentrationPercent)
                 {
                     EquivalentSharpInterfaceHeightInMeters =
                         MaxProtectedHeightInMeters;
                 }
                 else
                 {
-                    // 9.5.6.1a H = MH - (MH - speq(s)) * (d, H /2Cf )
+                    // 9.5.6.1a H = MH - (MH - minimum protected height) * (Cd /2Cf )
                     if (AirStandardDensityInKgM3 < AgentDensityInKgM3)
                         EquivalentSharpInterfaceHeightInMeters =
                             MaxProtectedHeightInMeters
-                            - ( MaxProtectedHeightInMeters - MaxProtectedHeightInMeters ) * 
+                            - ( MaxProtectedHeightInMeters - this.MinimumProtectedHeightInMeters ) * 
                             (
-                                // d, H
-                                AgentAirMixtureDensityInitialConcentration /
+                                // Cd
+                                AgentDesignConcentrationPercent /
                                 // 2Cf
                                 (2 * MinimumCleanAgentFinalConcentrationInPercentageMeetingRequiredHoldTime)
                             );
-                    // 9.5.6.1b H = MH * (d, H /2Cf)
+                    // 9.5.6.1b H = MH * (Cd /2Cf)
                     else
                         EquivalentSharpInterfaceHeightInMeters =
                             MaxProtectedHeightInMeters *
                             (
-                                AgentAirMixtureDensityInitialConcentration /
+                                AgentDesignConcentrationPercent /
                                 (2 * MinimumCleanAgentFinalConcentrationInPercentageMeetingRequiredHoldTime)
                             );
                 }

@@ -107,7 +107,8 @@ namespace NorraDex.Tests
                 double k1 = Math.Exp((Math.Log(depressurizing) * Math.Log(columnPressure) - Math.Log(pressurizing) * (Math.Log(columnPressure) - Math.Log(2))) / Math.Log(2));
                 double k2 = Math.Pow(1.205 / 2, n) * k1;
                 double k3 = 2 * G * Math.Abs(mixture - 1.205) / (mixture + 1.205);
-                double interfaceHeight = 3 * mixture / (2 * 34);
+                // (5b): the interface rises to the height times the design over twice the final concentration.
+                double interfaceHeight = 3 * 40.0 / (2 * 34);
                 double holdTime = 100 / 3.0 * (Math.Pow(k3 * 3, 1 - n) - Math.Pow(k3 * (3 - interfaceHeight), 1 - n)) / ((1 - n) * k2 * 0.5 * k3);
                 Assert.Equal(0.7762 * k1 * Math.Pow(10, n - 0.5) / 0.61, shown[1], 9);
                 Assert.Equal(holdTime, shown[0], 6);
