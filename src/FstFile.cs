@@ -203,6 +203,9 @@ namespace NorraDex
                                 case "Nfpa2015":
                                     FanTest = new Nfpa2015();
                                     break;
+                                default: // Default to 2004, as the second switch does
+                                    FanTest = new Nfpa2004();
+                                    break;
                             }
                         }
                         else
@@ -598,13 +601,14 @@ namespace NorraDex
                 IFormatter formatter = new BinaryFormatter();
                 // FileMode.Create replaces any existing file at the path, and FileShare.None makes
                 // other attempts to open that file fail until the stream is closed.
-                Stream stream = new FileStream(FileNameWithPath, FileMode.Create, FileAccess.Write, FileShare.None);
-                // The whole object graph is written: this object, FanTest, the leakage survey list
-                // and the graph dictionary. Every object reached must be of a serializable type or
-                // Serialize throws. The events and DataPoints are left out because their fields
-                // are marked NonSerialized.
-                formatter.Serialize(stream, this);
-                stream.Close();
+                using (Stream stream = new FileStream(FileNameWithPath, FileMode.Create, FileAccess.Write, FileShare.None))
+                {
+                    // The whole object graph is written: this object, FanTest, the leakage survey
+                    // list and the graph dictionary. Every object reached must be of a serializable
+                    // type or Serialize throws. The events and DataPoints are left out because
+                    // their fields are marked NonSerialized.
+                    formatter.Serialize(stream, this);
+                }
                 // The flag is cleared only after Serialize and Close have both returned; if either
                 // throws, the exception reaches the caller and the flag keeps its value. The file
                 // itself holds the value the flag had before this line.

@@ -410,8 +410,8 @@ namespace NorraDex
         {
             get
             {
-                // This multiplies by the percentage directly without dividing by 100.
-                double rho = FireSupressionAgent.Density21 * MinimumCleanAgentFinalConcentrationPercent + 1.202 * MinimumCleanAgentFinalConcentrationPercent; 
+                // Mix by volume fraction, as AgentAirMixtureDensityInKgM3 does.
+                double rho = FireSupressionAgent.Density21 * (MinimumCleanAgentFinalConcentrationPercent / 100.0) + 1.202 * ((100 - MinimumCleanAgentFinalConcentrationPercent) / 100.0);
                 return rho;
             }
         }

@@ -11,8 +11,7 @@ namespace NorraDex
     public static class ProgramData
     {
         /// <summary>
-        /// Lazily created by the getter, so a read after SaveDatabase nulls it yields a new empty
-        /// DataSet, not the saved data.
+        /// Lazily created by the getter, so a read before LoadDatabase yields a new empty DataSet.
         /// </summary>
         private static NorraDex.Data.NorraDexDS _FstDatabase;
         private static List<FireSupressionAgent> _FireSupressionAgents;
@@ -109,9 +108,10 @@ namespace NorraDex
             try
             {
                 DataContractSerializer prefsSerializer = new DataContractSerializer(typeof(ProgramPreferences));
-                Stream prefsStream = new FileStream(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\preferences.eit", FileMode.Open, FileAccess.Read, FileShare.Read);
-                _ProgramPreferences = (ProgramPreferences)prefsSerializer.ReadObject(prefsStream);
-                prefsStream.Close();
+                using (Stream prefsStream = new FileStream(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\preferences.eit", FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    _ProgramPreferences = (ProgramPreferences)prefsSerializer.ReadObject(prefsStream);
+                }
             }
             catch (Exception)
             {
@@ -148,9 +148,6 @@ namespace NorraDex
         public static void SaveDatabase()
         {
             NorraDex.ProgramData.FstDatabase.WriteXml(AppDomain.CurrentDomain.BaseDirectory + "\\xml\\AllData.xml");
-            // Drops the cached DataSet after writing. The next FstDatabase read gets an empty
-            // DataSet and an unchanged agent list.
-            FstDatabase = null;
         }
 
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Reflection;
 using System.Drawing;
@@ -22,11 +23,12 @@ namespace NorraDex
 
         #endregion
         /// <summary>
-        /// Shared by every call. Each GetFont call replaces m_pfc, so only the most recently loaded
-        /// collection is referenced here.
+        /// Shared by every call. Each GetFont call replaces m_pfc, and m_pfcs keeps every loaded
+        /// collection, whose families the fonts already returned use.
         /// </summary>
         static IntPtr m_fh = IntPtr.Zero;
         static PrivateFontCollection m_pfc = null;
+        static List<PrivateFontCollection> m_pfcs = new List<PrivateFontCollection>();
 
         /// <summary>
         /// returns stacatto 555 with specified font size
@@ -79,6 +81,7 @@ namespace NorraDex
 
             System.Runtime.InteropServices.Marshal.Copy(fontdata, 0, pFont, fontdata.Length);
             m_pfc = new PrivateFontCollection();
+            m_pfcs.Add(m_pfc);
             m_pfc.AddMemoryFont(pFont, fontdata.Length);
             System.Runtime.InteropServices.Marshal.FreeCoTaskMem(pFont);
 

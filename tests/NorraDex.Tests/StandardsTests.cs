@@ -57,6 +57,22 @@ namespace NorraDex.Tests
             Assert.True(holdTime > 0);
             Assert.Equal(1.7, test.HeightAtTime(holdTime), 9);
             Assert.Equal(test.HoldTimeInSeconds, test.HoldTimeAtHeight(1), 9);
+            // The mixture at the end of the discharge is mixed by volume fraction.
+            double endDensity = (double)test.GetType().GetProperty("AgentAirMixtureDensityAtDischargeEndIn21cAnd1013BarInKgMeters3").GetValue(test);
+            Assert.Equal(DoorFanTest.GetAgentAirMixtureDensity(test.MinimumCleanAgentFinalConcentrationPercent, test.FireSupressionAgent.Density21), endDensity, 9);
+        }
+
+        [Fact]
+        public void AStandardOfAnUnknownClassGetsAnNfpa2004Test()
+        {
+            var row = ProgramData.FstDatabase.TestStandard.NewRow();
+            row.ItemArray = new object[] { "5", "Other", "Other", false };
+            ProgramData.FstDatabase.TestStandard.Rows.Add(row);
+            var file = new FstFile();
+            file.TestStandardID = "5";
+
+            Assert.IsType<Nfpa2004>(file.FanTest);
+            Assert.Equal("Other", file.FanTest.Name);
         }
 
         [Theory]
@@ -67,6 +83,8 @@ namespace NorraDex.Tests
             var test = (NEN15004)FilledTest("4", agentName);
             test.IsDescendingInterface = true;
 
+            Assert.True(test.HoldTimeInSeconds > 0);
+            Assert.True(test.AgentAirMixtureFinalColumnPressureInPa > 0);
             Assert.Equal(test.EquivalentSharpInterfaceHeightInMeters, test.HeightAtTime(test.HoldTimeInSeconds), 9);
         }
 

@@ -31,6 +31,8 @@ namespace NorraDex.Tests
         {
             TestSetup.Start();
             ProgramData.SaveDatabase();
+            // The data stays in memory after the save.
+            Assert.Equal(4, ProgramData.FstDatabase.TestStandard.Rows.Count);
             ProgramData.LoadDatabase();
 
             Assert.Equal(4, ProgramData.FstDatabase.TestStandard.Rows.Count);
