@@ -43,13 +43,14 @@ namespace NorraDex.Tests
             {
                 form.Show();
                 NumericTextBoxWithUOM height = TestSetup.Find<NumericTextBoxWithUOM>(form, "MaxProtectedHeightInMeters");
+                NumericTextBox text = height.Controls.OfType<NumericTextBox>().Single();
                 TestSetup.Type(height, "0.0000123456789");
-                Assert.Equal(0.0000123456789, double.Parse(height.Controls.OfType<NumericTextBox>().Single().Text), 15);
+                Assert.Equal(0.0000123456789, double.Parse(text.Text), 15);
 
                 TestSetup.Type(height, "12");
-                height.Controls.OfType<NumericTextBox>().Single().Focus();
+                text.Focus();
                 TestSetup.Type(height, ".");
-                Assert.Equal(".", height.Controls.OfType<NumericTextBox>().Single().Text);
+                Assert.Equal(".", text.Text);
                 Assert.Equal(0, form.FstFile.FanTest.MaxProtectedHeightInMeters);
             }
         }
