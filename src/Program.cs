@@ -37,9 +37,9 @@ namespace NorraDex
         [STAThread]
         static void Main(string[] args)  {
 
-            string db_disk_id = "";
+            string fileNameWithPath = "";
             foreach(string s in args) {
-                db_disk_id = s;
+                fileNameWithPath = s;
             }
             _CurrentDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             System.Environment.CurrentDirectory = CurrentDirectory;
@@ -50,10 +50,10 @@ namespace NorraDex
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            if (db_disk_id == "") {
+            if (fileNameWithPath == "") {
                 Application.Run(new IntegrityTestForm());
             } else {
-                Application.Run(new IntegrityTestForm(db_disk_id));
+                Application.Run(new IntegrityTestForm(fileNameWithPath));
             }
             try {
                 ProgramData.SaveDatabase();
