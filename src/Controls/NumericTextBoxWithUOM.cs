@@ -37,12 +37,8 @@ namespace NorraDex.Controls
                 // unit. While the user is typing, the text is left as typed until the box is left.
                 if (_StandardValue != value)
                 {
-                    Double temp = _StandardValue;
                     _StandardValue = value;
-                    if (temp != _StandardValue)
-                    {
-                        OnStandardValueChanged();
-                    }
+                    OnStandardValueChanged();
                 }
                 if (!numericTextBox1.ContainsFocus)
                 {
@@ -50,7 +46,6 @@ namespace NorraDex.Controls
                 }
             }
         }
-        private Double _garbarge;
 
         /// <summary>
         /// Occurs when StandardValue changes. Data binding carries the new value to its source
@@ -351,7 +346,7 @@ namespace NorraDex.Controls
         /// </summary>
         private void StandardizeDisplayValue(bool uomNameChanged = true)
         {
-            Double temp = _ConvertedValue;
+            Double previousConvertedValue = _ConvertedValue;
 
             if (_UnitOfMeasure == null)
             {
@@ -400,7 +395,7 @@ namespace NorraDex.Controls
             {
                 this.PropertyChanged(this, new PropertyChangedEventArgs("UomName"));
             }
-            if (this.PropertyChanged != null & temp != _ConvertedValue)
+            if (this.PropertyChanged != null & previousConvertedValue != _ConvertedValue)
             {
                 this.PropertyChanged(this, new PropertyChangedEventArgs("DisplayedValue"));
             }
@@ -456,29 +451,29 @@ namespace NorraDex.Controls
                 e.KeyCode == Keys.OemPeriod |
                 (e.KeyCode >= Keys.NumPad0 & e.KeyCode <= Keys.NumPad9))
             {
-                string tempval = numericTextBox1.Text;
+                string typedText = numericTextBox1.Text;
                 // Without a unit row there is nothing to convert from, as in StandardizeDisplayValue.
-                if (tempval.Length > 0 & _UnitOfMeasure != null)
+                if (typedText.Length > 0 & _UnitOfMeasure != null)
                 {
                     // Reads what the user typed as a value in the displayed unit and converts it
                     // back to the standard unit, the inverse of StandardizeDisplayValue.
                     _ConvertedValue = numericTextBox1.DoubleValue;
 
-                    double TempVal;
+                    double typedStandardValue;
                     if (_UnitOfMeasure.Name == "Fahrenheit")
                     {
                         // Inverse of the Fahrenheit display formula: 68 gives (68 - 32) / 1.8 =
                         // 20.
-                        TempVal = ((_ConvertedValue - 32) / 1.8);
+                        typedStandardValue = ((_ConvertedValue - 32) / 1.8);
                     }
                     else
                     {
-                        TempVal = _ConvertedValue * _UnitOfMeasure.ConversionFactor;
+                        typedStandardValue = _ConvertedValue * _UnitOfMeasure.ConversionFactor;
                     }
 
-                    if (this.StandardValue != TempVal)
+                    if (this.StandardValue != typedStandardValue)
                     {
-                        this.StandardValue = TempVal;
+                        this.StandardValue = typedStandardValue;
                         // Without focus, setting StandardValue rewrites the text box through
                         // StandardizeDisplayValue, so the caret is put back at the end to let
                         // typing continue.
@@ -488,7 +483,7 @@ namespace NorraDex.Controls
 
 
                 }
-                switch (tempval)
+                switch (typedText)
                 {
                     case "":
                     case ".":
