@@ -354,9 +354,9 @@ namespace NorraDex
         {
             double d;
             if (Is21)
-                d = 1.202;
+                d = Constants.AirDensityAt21CelciusInKgM3;
             else
-                d = 1.205;
+                d = Constants.AirDensityAt20cAnd1013BarInKgM3;
 
             var value = (Vd * (C / 100.0)) + ((d) * ((100.0 - C) / 100.0));
 
@@ -1392,7 +1392,7 @@ namespace NorraDex
             // Concentration = 100 × (1 − e^(−x/V)), written as (100·e^(x/V) − 100) / e^(x/V).
             // Example: agentVolume = 0.1·V gives about 9.52%. SA and C are computed but do not
             // affect the result.
-            var num=Math.Pow(2.718281828459045,agentVolume/V);
+            var num=Math.Pow(Math.E,agentVolume/V);
             result = ((100.0 * num) - 100) / num;
             return result;
         }

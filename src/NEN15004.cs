@@ -67,7 +67,7 @@ namespace NorraDex
             /// (3b) min - max (if specific gravity is lower than air)
             get
             {
-                double AirDensityInKgM3 = 1.205;
+                double AirDensityInKgM3 = Constants.AirDensityAt20cAnd1013BarInKgM3;
                 double AgentDensityInKgM3 = AgentDensityAt20cAnd1013BarInKgM3;
                 double BiasPressureDuringDischargeConditionsLowerPointInPa = _BiasPressureDuringDischargeConditionsLowerPointInPa;
                 double BiasPressureDuringDischargeConditionsUpperPointInPa = _BiasPressureDuringDischargeConditionsUpperPointInPa; // this is upper
@@ -318,7 +318,7 @@ namespace NorraDex
                 // stp
                 double AgentStandardDensityInKgM3 = this.AgentDensityAt20cAnd1013BarInKgM3;
                 double PercentAgentInDischarge = this.AgentDesignConcentrationPercent;
-                double AirStandardDensityInKgM3 = 1.205;
+                double AirStandardDensityInKgM3 = Constants.AirDensityAt20cAnd1013BarInKgM3;
                 double AgentAirMixtureDensityInitialConcentration =
                     AgentStandardDensityInKgM3 * (PercentAgentInDischarge / 100d) +
                     AirStandardDensityInKgM3 * ((100d - PercentAgentInDischarge) / 100d);
@@ -338,7 +338,7 @@ namespace NorraDex
                 // stp
                 double AgentStandardDensityInKgM3 = this.AgentDensityAt20cAnd1013BarInKgM3;
                 double PercentAgentInDischarge = this.MinimumCleanAgentFinalConcentrationPercent;
-                double AirStandardDensityInKgM3 = 1.205;
+                double AirStandardDensityInKgM3 = Constants.AirDensityAt20cAnd1013BarInKgM3;
                 double AgentAirMixtureDensityConcentration =
                     AgentStandardDensityInKgM3 * (PercentAgentInDischarge / 100d) +
                     AirStandardDensityInKgM3 * ((100d - PercentAgentInDischarge) / 100d);
@@ -355,10 +355,10 @@ namespace NorraDex
         {
             get
             {
-                double GravitationalConstantInMetersPerSecondSquared = 9.81;
+                double GravitationalConstantInMetersPerSecondSquared = Constants.GravityInMSec2;
                 double HeightOfProtectedSpaceInMeters = this.MaxProtectedHeightInMeters;
                 double AgentAirMixtureDensityInitialConcentration = this.AgentAirMixtureDensityInitialConcentration;
-                double AirStandardDensityInKgM3 = 1.205;
+                double AirStandardDensityInKgM3 = Constants.AirDensityAt20cAnd1013BarInKgM3;
 
                 double AgentAirMixtureInitialColumnPressureInPa =
                     GravitationalConstantInMetersPerSecondSquared *
@@ -377,7 +377,7 @@ namespace NorraDex
             /// (5a) & (5b)
             get
             {
-                double AirStandardDensityInKgM3 = 1.205;
+                double AirStandardDensityInKgM3 = Constants.AirDensityAt20cAnd1013BarInKgM3;
                 double AgentDensityInKgM3 = this.AgentDensityAt20cAnd1013BarInKgM3;
                 double EquivalentSharpInterfaceHeightInMeters;
                 double MaxProtectedHeightInMeters = this.MaxProtectedHeightInMeters;
@@ -436,7 +436,7 @@ namespace NorraDex
             get
             {
                 double AgentAirMixtureFinalColumnPressureInPa;
-                double GravitationalConstantInMetersPerSecondSquared = 9.81;
+                double GravitationalConstantInMetersPerSecondSquared = Constants.GravityInMSec2;
                 double EquivalentSharpInterfaceHeightInMeters = this.EquivalentSharpInterfaceHeightInMeters;
                 double HeightOfProtectedSpaceInMeters = this.MaxProtectedHeightInMeters;
                 
@@ -445,7 +445,7 @@ namespace NorraDex
                 // percent height
                 double AgentAirMixtureDensityInitialConcentration = this.AgentAirMixtureDensityInitialConcentration;
 
-                double AirStandardDensityInKgM3 = 1.205;
+                double AirStandardDensityInKgM3 = Constants.AirDensityAt20cAnd1013BarInKgM3;
                 double AgentDensityAt20cAnd1013BarInKgM3 = this.AgentDensityAt20cAnd1013BarInKgM3;
 
                 // 9.2.5.2.2, 4.2.2.2.1
@@ -615,7 +615,7 @@ namespace NorraDex
         {
             get
             {
-                double AirStandardDensityInKgM3 = 1.205;
+                double AirStandardDensityInKgM3 = Constants.AirDensityAt20cAnd1013BarInKgM3;
                 double N = this.LeakageCharacteristicN;
                 double K1InMeters3 = this.LeakageCharacteristicK1InMeters3;
 
@@ -631,9 +631,9 @@ namespace NorraDex
             //  page 25 (10a or 10b or 10c)
             get
             {
-                double GravitationalConstantInMeterssSquared = 9.81;
+                double GravitationalConstantInMeterssSquared = Constants.GravityInMSec2;
                 double AgentAirMixtureDensityInitialConcentration = this.AgentAirMixtureDensityInitialConcentration;
-                double AirStandardDensityInKgM3 = 1.205;
+                double AirStandardDensityInKgM3 = Constants.AirDensityAt20cAnd1013BarInKgM3;
                 double AgentDensityInKgM3 = this.AgentDensityAt20cAnd1013BarInKgM3;
                 double N = this.LeakageCharacteristicN;
                 double LeakFraction = this.LeakFraction;
@@ -659,7 +659,7 @@ namespace NorraDex
             // page 25 (11a) or (11b)
             get
             {
-                double AirStandardDensityInKgM3 = 1.205;
+                double AirStandardDensityInKgM3 = Constants.AirDensityAt20cAnd1013BarInKgM3;
                 double AgentDensityInKgM3 = this.AgentDensityAt20cAnd1013BarInKgM3;
                 double AgentAirMixtureDensityInitialConcentration = this.AgentAirMixtureDensityInitialConcentration;
                 double BiasPressureDuringDischargeConditionsInPa = this.BiasPressureDuringDischargeConditionsInPa;
@@ -700,10 +700,10 @@ namespace NorraDex
                 double SimplifyingConstantInPaMeter3Kg = this.SimplifyingConstantK4InPaMeter3Kg;
                 double N = this.LeakageCharacteristicN;
 
-                double GravitationalConstantInMeterssSquared = 9.81;
+                double GravitationalConstantInMeterssSquared = Constants.GravityInMSec2;
                 double BiasPressureInPa = this.BiasPressureDuringDischargeConditionsInPa;
                 double AgentDensityInKgM3 = this.AgentDensityAt20cAnd1013BarInKgM3;
-                double AirStandardDensityInKgM3 = 1.205;
+                double AirStandardDensityInKgM3 = Constants.AirDensityAt20cAnd1013BarInKgM3;
 
                 double AgentVaporDensityAt21C = AgentVaporDensityAt21CelciusInKgM3;
 
@@ -992,7 +992,7 @@ namespace NorraDex
             double SimplifyingConstantInMetersPerSecondSquared = this.SimplifyingConstantK3InMetersPerSecond2;
             double SimplifyingConstantInPaMeter3Kg = this.SimplifyingConstantK4InPaMeter3Kg;
             double N = this.LeakageCharacteristicN;
-            bool IsAgentHeavierThanAir = 1.205 < this.AgentDensityAt20cAnd1013BarInKgM3;
+            bool IsAgentHeavierThanAir = Constants.AirDensityAt20cAnd1013BarInKgM3 < this.AgentDensityAt20cAnd1013BarInKgM3;
             // (2)(a) or (2)(b)
             double t2 = (1 - N) * this.CorrelationConstantK2InKgnM3 * (IsAgentHeavierThanAir ? this.LeakFraction : 1 - this.LeakFraction) * SimplifyingConstantInMetersPerSecondSquared;
             double t1 = t * t2 * HeightOfProtectedSpaceInMeters / this.ProtectedZoneVolumeInM3;

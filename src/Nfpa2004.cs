@@ -16,10 +16,10 @@ namespace NorraDex
             {
                 // The code comment refers to a clause of the standard. 9.81 m/s² and 1.202 kg/m³
                 // are the fixed g and air density used in every formula here.
-                double graviticConstant = 9.81; //4.15.2.1.1
+                double graviticConstant = Constants.GravityInMSec2; //4.15.2.1.1
                 double maximumProtectedHeight = this.MaxProtectedHeightInMeters;
                 double agentMixtureDensity = this.AgentAirMixtureDensityInKgM3;
-                double airDensityNFPA = 1.202;
+                double airDensityNFPA = Constants.AirDensityAt21CelciusInKgM3;
 
                 // This is negative when the mixture is lighter than air. The target pressures
                 // below then fall to their 10 Pa floor.
@@ -116,9 +116,9 @@ namespace NorraDex
         {
             get
             {
-                double graviticConst = 9.81;
+                double graviticConst = Constants.GravityInMSec2;
                 double agentAirMixtureDensity = this.AgentAirMixtureDensityInKgM3;
-                double airDensityNFPA = 1.202;
+                double airDensityNFPA = Constants.AirDensityAt21CelciusInKgM3;
                 double leakFraction = this.LeakFraction;
 
                 double result = 2.0 * graviticConst * (agentAirMixtureDensity - airDensityNFPA) /

@@ -102,11 +102,11 @@ namespace NorraDex
                 double n = LeakageExponentN;
 
                 // gravitational acceleration
-                double g = 9.81;
+                double g = Constants.GravityInMSec2;
                 // bias
                 double p0 = BiasPressureDuringDischargeConditionsInPa;
                 double rho0dot = AgentVaporDensityAt21CelciusInKgM3;
-                double rho0tildedot = 1.202; // density of air
+                double rho0tildedot = Constants.AirDensityAt21CelciusInKgM3; // density of air
 
                    // Used for CONSTANT CONCENTRATION COMPUTATION
                 double rhoan = AgentAirMixtureDensityInKgM3;
@@ -173,10 +173,9 @@ namespace NorraDex
             get
             {
                 double k1 = LeakageConstantK1inMeters3;
-                double rho = 1.202;
+                double rho = Constants.AirDensityAt21CelciusInKgM3;
                 double n = LeakageExponentN;
-                // Air density 1.202 kg/m3 is used throughout this class; each getter holds its own
-                // literal, so all of them must be changed together.
+                // Air density 1.202 kg/m3 is used throughout this class.
                 double k2 = k1 * Math.Pow((rho / 2.0), n);
 
                 return k2;
@@ -187,9 +186,9 @@ namespace NorraDex
         {
             get
             {
-                double g = 9.81;
+                double g = Constants.GravityInMSec2;
                 double rhoa = AgentAirMixtureDensityAtDischargeTimeStart21cAnd1013BarInKgMeters3;
-                double rho0 = 1.202;
+                double rho0 = Constants.AirDensityAt21CelciusInKgM3;
                 double f = LeakFraction;
                 double n = LeakageExponentN;
                 // The denominator adds air density weighted by (f/(1-f))^(1/n). With f = 0.5 the
@@ -206,7 +205,7 @@ namespace NorraDex
             {
                 double p0 = BiasPressureDuringDischargeConditionsInPa;
                 double rhoa = AgentAirMixtureDensityAtDischargeTimeStart21cAnd1013BarInKgMeters3;
-                double rho0 = 1.202;
+                double rho0 = Constants.AirDensityAt21CelciusInKgM3;
                 double f = LeakFraction;
                 double n = LeakageExponentN;
                 // Only the size of the bias pressure counts, so a negative bias gives the same k4
@@ -318,10 +317,10 @@ namespace NorraDex
         {
             get
             {
-                double g = 9.81;
+                double g = Constants.GravityInMSec2;
                 double h = MaxProtectedHeightInMeters;
                 double rhoa = AgentAirMixtureDensityAtDischargeTimeStart21cAnd1013BarInKgMeters3;
-                double rho0 = 1.202;
+                double rho0 = Constants.AirDensityAt21CelciusInKgM3;
                 double pa = g * h * (rhoa - rho0);
                 return pa;
             }
@@ -394,7 +393,7 @@ namespace NorraDex
                 double r = AgentDesignConcentrationPercent;
                 if (UseInstalledConcentration)
                     r = InstalledConcentrationPercent;
-                double rho0 = 1.202;
+                double rho0 = Constants.AirDensityAt21CelciusInKgM3;
                 // Mix by volume fraction. For example, at 7% agent with vapour density 7.0 the
                 // result is 0.49 + 1.118 = 1.608 kg/m3.
                 double rhoan = rhodot * (r / 100.0) + rho0 * ((100 - r) / 100);
@@ -411,7 +410,7 @@ namespace NorraDex
             get
             {
                 // Mix by volume fraction, as AgentAirMixtureDensityInKgM3 does.
-                double rho = FireSupressionAgent.Density21 * (MinimumCleanAgentFinalConcentrationPercent / 100.0) + 1.202 * ((100 - MinimumCleanAgentFinalConcentrationPercent) / 100.0);
+                double rho = FireSupressionAgent.Density21 * (MinimumCleanAgentFinalConcentrationPercent / 100.0) + Constants.AirDensityAt21CelciusInKgM3 * ((100 - MinimumCleanAgentFinalConcentrationPercent) / 100.0);
                 return rho;
             }
         }
@@ -422,7 +421,7 @@ namespace NorraDex
             {
                 // If the agent is lighter than air, a fixed leak fraction of 0.5 is used even in
                 // BCLA mode.
-                if (AgentVaporDensityAt21CelciusInKgM3 < 1.202)
+                if (AgentVaporDensityAt21CelciusInKgM3 < Constants.AirDensityAt21CelciusInKgM3)
                 {
                     return 0.5;
                 }
@@ -451,10 +450,10 @@ namespace NorraDex
         {
             get
             {
-                double g = 9.81;
+                double g = Constants.GravityInMSec2;
                 double h = MaxProtectedHeightInMeters;
                 double rhoa = AgentAirMixtureDensityInKgM3;
-                double rho0 = 1.202;
+                double rho0 = Constants.AirDensityAt21CelciusInKgM3;
                 double p = g * h * (rhoa - rho0);
                 return p;
             }

@@ -97,7 +97,7 @@ namespace NorraDex
                 double constantK3 = this.SimplifyingConstantk3InMetersPerSecond2;
                 double constantK4 = this.SimplifyingConstantk4InPaMeters3kg;
                 double leakageExponent = this.LeakageExponentN;
-                double g = 9.81;
+                double g = Constants.GravityInMSec2;
                 double p_dis_bias = this.BiasPressureDuringDischargeConditionsInPa;
                 // This holds the pure agent vapour density, not the mixture density. It is
                 // compared with air only to decide the direction of the difference.
@@ -105,7 +105,7 @@ namespace NorraDex
                 double density_ag;
                 double density_ag_0 = this.AgentAirMixtureDensityInKgM3;
                 double density_ag_t300 = GetAgentAirMixtureDensity(this.MinimumCleanAgentFinalConcentrationPercent, this.AgentVaporDensityAt21CelciusInKgM3, true);
-                double density_aa = 1.202;
+                double density_aa = Constants.AirDensityAt21CelciusInKgM3;
 
 
                 double discharge_v;
@@ -165,7 +165,7 @@ namespace NorraDex
             get
             {
                 double leakageConstant = this.LeakageConstantK1inMeters3;
-                double airDensityNFPA = 1.202;
+                double airDensityNFPA = Constants.AirDensityAt21CelciusInKgM3;
                 double leakageExponent = this.LeakageExponentN;
 
                 // For example, K = 0.01 and n = 0.5 give 0.01·√0.601 ≈ 0.00775.
@@ -178,9 +178,9 @@ namespace NorraDex
         {
             get
             {
-                double graviticConstantNFPA = 9.81;
+                double graviticConstantNFPA = Constants.GravityInMSec2;
                 double densityAgent1013 = this.AgentAirMixtureDensityAtDischargeTimeStart21cAnd1013BarInKgMeters3;
-                double airDensityNFPA = 1.202;
+                double airDensityNFPA = Constants.AirDensityAt21CelciusInKgM3;
                 double twoThirdsLeakageArea = this.LeakFraction;
                 double leakageExponent = this.LeakageExponentN;
 
@@ -197,7 +197,7 @@ namespace NorraDex
             {
                 double biasPressureDischargeConditions = this.BiasPressureDuringDischargeConditionsInPa;
                 double densityAgent1013 = this.AgentAirMixtureDensityAtDischargeTimeStart21cAnd1013BarInKgMeters3;
-                double airDensityNFPA = 1.202;
+                double airDensityNFPA = Constants.AirDensityAt21CelciusInKgM3;
                 double twoThirdsLeakageArea = this.LeakFraction;
                 double leakageExponent = this.LeakageExponentN;
 
@@ -314,10 +314,10 @@ namespace NorraDex
         {
             get
             {
-                double graviticConst = 9.81;
+                double graviticConst = Constants.GravityInMSec2;
                 double maxProtectedHeight = this.MaxProtectedHeightInMeters;
                 double agentMixtureDensity = this.AgentAirMixtureDensityAtDischargeTimeStart21cAnd1013BarInKgMeters3;
-                double airDensityNFPA = 1.202;
+                double airDensityNFPA = Constants.AirDensityAt21CelciusInKgM3;
 
                 double result = graviticConst * maxProtectedHeight * (agentMixtureDensity - airDensityNFPA);
                 return result;
@@ -396,7 +396,7 @@ namespace NorraDex
                 double designConcentration = this.AgentDesignConcentrationPercent;
                 if (this.UseInstalledConcentration)
                     designConcentration = this.InstalledConcentrationPercent;
-                double airDensityNFPA = 1.202;
+                double airDensityNFPA = Constants.AirDensityAt21CelciusInKgM3;
 
                 // Linear mix by volume fraction. For example, 7% agent at 7.0 kg/m³ gives 0.49 +
                 // 1.118 = 1.608 kg/m³.
@@ -411,7 +411,7 @@ namespace NorraDex
             {
                 // Uses Density21 from the agent record directly, not
                 // AgentVaporDensityAt21CelciusInKgM3.
-                double result = FireSupressionAgent.Density21 * (this.MinimumCleanAgentFinalConcentrationPercent / 100.0) + 1.202 * ((100.0 - this.MinimumCleanAgentFinalConcentrationPercent) / 100.0);
+                double result = FireSupressionAgent.Density21 * (this.MinimumCleanAgentFinalConcentrationPercent / 100.0) + Constants.AirDensityAt21CelciusInKgM3 * ((100.0 - this.MinimumCleanAgentFinalConcentrationPercent) / 100.0);
                 return result;
             }
         }
@@ -421,7 +421,7 @@ namespace NorraDex
             get
             {
                 // Agents lighter than air always use 0.5, even when BCLA data is present.
-                if (AgentVaporDensityAt21CelciusInKgM3 < 1.202)
+                if (AgentVaporDensityAt21CelciusInKgM3 < Constants.AirDensityAt21CelciusInKgM3)
                 {
                     return 0.5;
                 }
@@ -451,10 +451,10 @@ namespace NorraDex
         {
             get
             {
-                double graviticConst = 9.81;
+                double graviticConst = Constants.GravityInMSec2;
                 double maxProtectedHeight = this.MaxProtectedHeightInMeters;
                 double agentMixtureDensity = this.AgentAirMixtureDensityInKgM3;
-                double airDensityNFPA = 1.202;
+                double airDensityNFPA = Constants.AirDensityAt21CelciusInKgM3;
 
                 double result = graviticConst * maxProtectedHeight * (agentMixtureDensity - airDensityNFPA);
                 return result;
