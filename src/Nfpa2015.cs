@@ -90,25 +90,24 @@ namespace NorraDex
                 double protectedZoneVolume = this.ProtectedZoneVolumeInM3;
                 double maximumProtectedHeight = this.MaxProtectedHeightInMeters;
                 double minimumProtectedHeight = this.MinimumProtectedHeightInMeters;
-                // Despite its name, this holds the leak fraction, which is 0.5 unless BCLA
-                // applies.
-                double twoThirdsLeakageArea = this.LeakFraction;
+                // The leak fraction is 0.5 unless BCLA applies.
+                double leakFraction = this.LeakFraction;
                 double variableK2 = this.IntermediateVariablek2InKgM3;
                 double constantK3 = this.SimplifyingConstantk3InMetersPerSecond2;
                 double constantK4 = this.SimplifyingConstantk4InPaMeters3kg;
                 double leakageExponent = this.LeakageExponentN;
                 double g = Constants.GravityInMSec2;
                 double p_dis_bias = this.BiasPressureDuringDischargeConditionsInPa;
-                // This holds the pure agent vapour density, not the mixture density. It is
-                // compared with air only to decide the direction of the difference.
-                double agentMixtureDensity = this.AgentVaporDensityAt21CelciusInKgM3;
+                // The agent vapour density is compared with air only to decide the direction of
+                // the difference.
+                double agentVaporDensity = this.AgentVaporDensityAt21CelciusInKgM3;
                 double density_ag;
                 double density_ag_0 = this.AgentAirMixtureDensityInKgM3;
                 double density_ag_t300 = GetAgentAirMixtureDensity(this.MinimumCleanAgentFinalConcentrationPercent, this.AgentVaporDensityAt21CelciusInKgM3, true);
                 double density_aa = Constants.AirDensityAt21CelciusInKgM3;
 
 
-                double discharge_v;
+                double holdTime;
                 if (this.IsContinuousMix)
                 {
                     int steps = 100;
@@ -121,7 +120,7 @@ namespace NorraDex
                     {
                         double differenceInDensities;
                         // Both branches compute the same absolute difference.
-                        if (density_aa > agentMixtureDensity)
+                        if (density_aa > agentVaporDensity)
                         {
                             differenceInDensities = Math.Abs(density_aa - density_ag);
                         }
@@ -131,7 +130,7 @@ namespace NorraDex
                         }
 
                         double equationP = (2 * g * maximumProtectedHeight * (Math.Pow(differenceInDensities, ((leakageExponent + 1.0) / leakageExponent)))) + (((2 * p_dis_bias) * (Math.Pow(differenceInDensities, 1.0 / leakageExponent))));
-                        double equationQ = density_ag + density_aa * (Math.Pow(twoThirdsLeakageArea / (1 - twoThirdsLeakageArea), 1 / leakageExponent));
+                        double equationQ = density_ag + density_aa * (Math.Pow(leakFraction / (1 - leakFraction), 1 / leakageExponent));
                         double equationR = equationP / equationQ;
                         
 
@@ -143,20 +142,20 @@ namespace NorraDex
                         
                     }
                        
-                    discharge_v = (protectedZoneVolume / (twoThirdsLeakageArea * variableK2)) * (sum / steps);
+                    holdTime = (protectedZoneVolume / (leakFraction * variableK2)) * (sum / steps);
                     // The mean integrand is multiplied by the total density span to complete the
                     // integral. If the start and end concentrations are equal, the result is 0.
-                    discharge_v *= Math.Abs(density_ag_0 - density_ag_t300);
+                    holdTime *= Math.Abs(density_ag_0 - density_ag_t300);
                     
                 }
                 else
                 {
                     double part2 = (protectedZoneVolume / maximumProtectedHeight);
                     // If n is 1, the (1 - n) denominator makes the result infinite or NaN.
-                    double part3 = ((Math.Pow(maximumProtectedHeight * constantK3 + constantK4, 1 - leakageExponent) - Math.Pow(minimumProtectedHeight * constantK3 + constantK4, 1 - leakageExponent)))/((1-leakageExponent)*variableK2*twoThirdsLeakageArea*constantK3);
-                    discharge_v = part2 * part3; // p.33 of English Metric
+                    double part3 = ((Math.Pow(maximumProtectedHeight * constantK3 + constantK4, 1 - leakageExponent) - Math.Pow(minimumProtectedHeight * constantK3 + constantK4, 1 - leakageExponent)))/((1-leakageExponent)*variableK2*leakFraction*constantK3);
+                    holdTime = part2 * part3; // p.33 of English Metric
                 }
-                return discharge_v;
+                return holdTime;
             }
         }
 
@@ -181,12 +180,12 @@ namespace NorraDex
                 double graviticConstantNFPA = Constants.GravityInMSec2;
                 double densityAgent1013 = this.AgentAirMixtureDensityAtDischargeTimeStart21cAnd1013BarInKgMeters3;
                 double airDensityNFPA = Constants.AirDensityAt21CelciusInKgM3;
-                double twoThirdsLeakageArea = this.LeakFraction;
+                double leakFraction = this.LeakFraction;
                 double leakageExponent = this.LeakageExponentN;
 
                 // Abs keeps k3 positive for agents lighter than air, so only the density magnitude
                 // drives the fall of the interface.
-                double result = 2.0 * graviticConstantNFPA * (Math.Abs(densityAgent1013 - airDensityNFPA)) / (densityAgent1013 + (airDensityNFPA) * (Math.Pow(twoThirdsLeakageArea / (1 - twoThirdsLeakageArea), 1 / leakageExponent)));
+                double result = 2.0 * graviticConstantNFPA * (Math.Abs(densityAgent1013 - airDensityNFPA)) / (densityAgent1013 + (airDensityNFPA) * (Math.Pow(leakFraction / (1 - leakFraction), 1 / leakageExponent)));
                 return result;
             }
         }
@@ -198,10 +197,10 @@ namespace NorraDex
                 double biasPressureDischargeConditions = this.BiasPressureDuringDischargeConditionsInPa;
                 double densityAgent1013 = this.AgentAirMixtureDensityAtDischargeTimeStart21cAnd1013BarInKgMeters3;
                 double airDensityNFPA = Constants.AirDensityAt21CelciusInKgM3;
-                double twoThirdsLeakageArea = this.LeakFraction;
+                double leakFraction = this.LeakFraction;
                 double leakageExponent = this.LeakageExponentN;
 
-                double result = 2.0 * Math.Abs(biasPressureDischargeConditions) / (densityAgent1013 + airDensityNFPA * Math.Pow(twoThirdsLeakageArea / (1 - twoThirdsLeakageArea), (1.0 / leakageExponent)));
+                double result = 2.0 * Math.Abs(biasPressureDischargeConditions) / (densityAgent1013 + airDensityNFPA * Math.Pow(leakFraction / (1 - leakFraction), (1.0 / leakageExponent)));
                 return result;
             }
         }
@@ -260,13 +259,13 @@ namespace NorraDex
         {
             get
             {
-                double p_press_2004 = this.PressurizationPressure1;
-                double p_dep_2004 = this.DepressurizationPressure1;
+                double pressurizationPressure = this.PressurizationPressure1;
+                double depressurizationPressure = this.DepressurizationPressure1;
                 double p_biasConditions = this.BiasPressureDuringFanTestConditionsInPa;
 
                 // Each reading is taken relative to the fan-test bias, and the magnitudes are
                 // averaged, so the sign convention of depressurization does not matter.
-                double result = (Math.Abs(p_press_2004 - p_biasConditions) + Math.Abs(p_dep_2004 - p_biasConditions)) / 2.0;
+                double result = (Math.Abs(pressurizationPressure - p_biasConditions) + Math.Abs(depressurizationPressure - p_biasConditions)) / 2.0;
                 return result;
             }
         }
@@ -275,11 +274,11 @@ namespace NorraDex
         {
             get
             {
-                double p_press_2004 = this.PressurizationPressure2;
-                double p_dep_2004 = this.DepressurizationPressure2;
+                double pressurizationPressure = this.PressurizationPressure2;
+                double depressurizationPressure = this.DepressurizationPressure2;
                 double p_biasConditions = this.BiasPressureDuringFanTestConditionsInPa;
 
-                double result = (Math.Abs(p_press_2004 - p_biasConditions) + Math.Abs(p_dep_2004 - p_biasConditions)) / 2.0;
+                double result = (Math.Abs(pressurizationPressure - p_biasConditions) + Math.Abs(depressurizationPressure - p_biasConditions)) / 2.0;
                 return result;
             }
         }
@@ -288,11 +287,11 @@ namespace NorraDex
         {
             get
             {
-                double p_press_2004 = this.PressurizationPressure3;
-                double p_dep_2004 = this.DepressurizationPressure3;
+                double pressurizationPressure = this.PressurizationPressure3;
+                double depressurizationPressure = this.DepressurizationPressure3;
                 double p_biasConditions = this.BiasPressureDuringFanTestConditionsInPa;
 
-                double result = (Math.Abs(p_press_2004 - p_biasConditions) + Math.Abs(p_dep_2004 - p_biasConditions)) / 2.0;
+                double result = (Math.Abs(pressurizationPressure - p_biasConditions) + Math.Abs(depressurizationPressure - p_biasConditions)) / 2.0;
                 return result;
             }
         }
@@ -301,11 +300,11 @@ namespace NorraDex
         {
             get
             {
-                double p_press_2004 = this.PressurizationPressure4;
-                double p_dep_2004 = this.DepressurizationPressure4;
+                double pressurizationPressure = this.PressurizationPressure4;
+                double depressurizationPressure = this.DepressurizationPressure4;
                 double p_biasConditions = this.BiasPressureDuringFanTestConditionsInPa;
 
-                double result = (Math.Abs(p_press_2004 - p_biasConditions) + Math.Abs(p_dep_2004 - p_biasConditions)) / 2.0;
+                double result = (Math.Abs(pressurizationPressure - p_biasConditions) + Math.Abs(depressurizationPressure - p_biasConditions)) / 2.0;
                 return result;
             }
         }
@@ -338,12 +337,12 @@ namespace NorraDex
         {
             get
             {
-                double p_press_2004 = this.PressurizationFlow1;
-                double p_dep_2004 = this.DepressurizationFlow1;
+                double pressurizationFlow = this.PressurizationFlow1;
+                double depressurizationFlow = this.DepressurizationFlow1;
 
                 // Flows are averaged as signed values. A negative depressurization flow would
                 // cancel the pressurization flow.
-                double result = (p_press_2004 + p_dep_2004) / 2.0;
+                double result = (pressurizationFlow + depressurizationFlow) / 2.0;
 
                 return result;
             }
@@ -353,10 +352,10 @@ namespace NorraDex
         {
             get
             {
-                double p_press_2004 = this.PressurizationFlow2;
-                double p_dep_2004 = this.DepressurizationFlow2;
+                double pressurizationFlow = this.PressurizationFlow2;
+                double depressurizationFlow = this.DepressurizationFlow2;
 
-                double result = (p_press_2004 + p_dep_2004) / 2.0;
+                double result = (pressurizationFlow + depressurizationFlow) / 2.0;
 
                 return result;
             }
@@ -366,10 +365,10 @@ namespace NorraDex
         {
             get
             {
-                double p_press_2004 = this.PressurizationFlow3;
-                double p_dep_2004 = this.DepressurizationFlow3;
+                double pressurizationFlow = this.PressurizationFlow3;
+                double depressurizationFlow = this.DepressurizationFlow3;
 
-                double result = (p_press_2004 + p_dep_2004) / 2.0;
+                double result = (pressurizationFlow + depressurizationFlow) / 2.0;
 
                 return result;
             }
@@ -379,10 +378,10 @@ namespace NorraDex
         {
             get
             {
-                double p_press_2004 = this.PressurizationFlow4;
-                double p_dep_2004 = this.DepressurizationFlow4;
+                double pressurizationFlow = this.PressurizationFlow4;
+                double depressurizationFlow = this.DepressurizationFlow4;
 
-                double result = (p_press_2004 + p_dep_2004) / 2.0;
+                double result = (pressurizationFlow + depressurizationFlow) / 2.0;
 
                 return result;
             }
@@ -474,7 +473,7 @@ namespace NorraDex
             double T_h;
             double protectedZoneVolume = this.ProtectedZoneVolumeInM3;
             double maximumProtectedHeight = this.MaxProtectedHeightInMeters;
-            double twoThirdsLeakageArea = this.LeakFraction;
+            double leakFraction = this.LeakFraction;
             double variableK2 = this.IntermediateVariablek2InKgM3;
             double constantK3 = this.SimplifyingConstantk3InMetersPerSecond2;
             double constantK4 = this.SimplifyingConstantk4InPaMeters3kg;
@@ -482,7 +481,7 @@ namespace NorraDex
 
             double part2 = (protectedZoneVolume / maximumProtectedHeight);
             double part3 = ((Math.Pow(maximumProtectedHeight * constantK3 + constantK4, 1 - leakageExponent) - Math.Pow(H * constantK3 + constantK4, 1 - leakageExponent)));
-            double part4 = ((1 - leakageExponent) * variableK2 * twoThirdsLeakageArea * constantK3);
+            double part4 = ((1 - leakageExponent) * variableK2 * leakFraction * constantK3);
             // The same closed form as the non-mixing hold time, evaluated at H. It returns 0 when
             // H equals the max height.
             T_h = part2 * part3 / part4; // p.33 of English Metric
@@ -495,13 +494,13 @@ namespace NorraDex
         {
             double protectedZoneVolume = this.ProtectedZoneVolumeInM3;
             double maximumProtectedHeight = this.MaxProtectedHeightInMeters;
-            double twoThirdsLeakageArea = this.LeakFraction;
+            double leakFraction = this.LeakFraction;
             double variableK2 = this.IntermediateVariablek2InKgM3;
             double constantK3 = this.SimplifyingConstantk3InMetersPerSecond2;
             double constantK4 = this.SimplifyingConstantk4InPaMeters3kg;
             double leakageExponent = this.LeakageExponentN;
             // HoldTimeAtHeight solved for H: the interface starts at the max height at t = 0.
-            double part4 = ((1 - leakageExponent) * variableK2 * twoThirdsLeakageArea * constantK3);
+            double part4 = ((1 - leakageExponent) * variableK2 * leakFraction * constantK3);
             double remaining = Math.Pow(maximumProtectedHeight * constantK3 + constantK4, 1 - leakageExponent) - t / (protectedZoneVolume / maximumProtectedHeight) * part4;
             return (Math.Pow(remaining, 1.0 / (1 - leakageExponent)) - constantK4) / constantK3;
         }
