@@ -540,10 +540,7 @@ namespace NorraDex
                 double Pst = BiasPressureDuringFanTestConditionsInPa;
                 double Qc = this.PressurizingFlow1Corrected;
 
-                double computedvalue = GetDataPointLeakageArea(Pm, Pst, Qc);
-
-                return computedvalue;
-
+                return GetDataPointLeakageArea(Pm, Pst, Qc);
             }
         }
 
@@ -672,10 +669,9 @@ namespace NorraDex
                 double Pst = BiasPressureDuringFanTestConditionsInPa;
                 double Qc = this.DepressurizingFlow5Corrected;
 
-                double retval = GetDataPointLeakageArea(Pm, Pst, Qc);
                 // GetDataPointLeakageArea already returns a value of 0 or more, so this Abs
                 // changes nothing.
-                return Math.Abs(retval);
+                return Math.Abs(GetDataPointLeakageArea(Pm, Pst, Qc));
             }
         }
 
